@@ -54,7 +54,7 @@ public class LeaderboardIds {
 		NameToIds.Add (m4, "YOUR_LEADERBOARD_ID_M4");
 		NameToIds.Add (m5, "YOUR_LEADERBOARD_ID_M5");
 		NameToIds.Add (m6, "YOUR_LEADERBOARD_ID_M6");
-		NameToIds.Add (m11, "YOUR_LEADERBOARD_ID_M14");
+		NameToIds.Add (m11, "YOUR_LEADERBOARD_ID_M11");
 		NameToIds.Add (m12, "YOUR_LEADERBOARD_ID_M12");
 		NameToIds.Add (m13, "YOUR_LEADERBOARD_ID_M13");
 		NameToIds.Add (m14, "YOUR_LEADERBOARD_ID_M14");
