@@ -27,7 +27,7 @@ namespace UnityEngine
         public static implicit operator bool(Object o) => o != null;
         public override bool Equals(object o) => ReferenceEquals(this, o);
         public override int GetHashCode() => base.GetHashCode();
-        public override string ToString() => $"{name} ({GetType().Name})";
+        public override string ToString() => $"{name} ({GetType().FullName})";
 
         public static void Destroy(Object obj) => Engine.Destroy(obj);
         public static void DontDestroyOnLoad(Object obj) => Engine.KeepOnLoad(obj);

@@ -1,0 +1,15 @@
+// Stand-in for the Rewired input library's control mapper: it holds the language asset it shows.
+using UnityEngine;
+
+namespace Rewired.UI.ControlMapper
+{
+    public class LanguageData : ScriptableObject
+    {
+        public string language;
+    }
+
+    public class ControlMapper : MonoBehaviour
+    {
+        public LanguageData language;
+    }
+}
