@@ -1,4 +1,5 @@
-// The host's part: builds the scene named on the command line, runs frames in real time, and turns
+// The host's part: builds the scene named on the command line (a mission may name the player's
+// aircraft class second), runs frames in real time, and turns
 // each typed line "Object.Method" into that message to the named object, as a button would.
 // An empty line is ignored; "quit" or the end of the input ends the run.
 using System;
@@ -11,6 +12,7 @@ public static class Program
 {
     public static void Main(string[] args)
     {
+        if (args.Length > 1) Scenes.AircraftType = args[1];
         Scenes.Register();
         Engine.LoadScene(args.Length > 0 ? args[0] : "menu");
         var lines = new BlockingCollection<string>();

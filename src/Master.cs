@@ -5,6 +5,15 @@ using UnityEngine;
 /// </summary>
 public static class Master
 {
+	public static eGameState GameState = eGameState.MENU;
+
+	public static bool Paused;
+
+	/// <summary>
+	/// True while a recorded flight is played back.
+	/// </summary>
+	public static bool Replay;
+
 	public static string CurrentLanguage = "EN";
 
 	/// <summary>
@@ -25,5 +34,21 @@ public static class Master
 			AppVersion version = CyvavanApps.GetThisAppVersion();
 			return version != null ? version.StoreUrl : string.Empty;
 		}
+	}
+
+	/// <summary>
+	/// The first descendant of parent with that name, searched depth first, or null.
+	/// </summary>
+	public static Transform FindInChildrens(Transform parent, string name)
+	{
+		foreach (Transform child in parent)
+		{
+			if (child.name == name)
+				return child;
+			Transform found = FindInChildrens(child, name);
+			if (found != null)
+				return found;
+		}
+		return null;
 	}
 }

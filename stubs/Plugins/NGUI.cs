@@ -1,5 +1,5 @@
 // Stand-in for the NGUI user-interface library: widgets keep their values; a label prints its text
-// when it changes (that is the screen); Localization reads the game's Resources/Localization.txt.
+// when it changes to one (that is the screen); Localization reads the game's Resources/Localization.txt.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -34,7 +34,7 @@ public class UILabel : UIWidget
         {
             if (shown == value) return;
             shown = value ?? string.Empty;
-            Console.WriteLine($"[{name}] {shown}");
+            if (shown.Length > 0) Console.WriteLine($"[{name}] {shown}");
         }
     }
 }

@@ -38,15 +38,25 @@ namespace UnityEngine
         public Material material;
     }
 
-    public class AudioClip : Object { }
+    public class AudioClip : Object
+    {
+        public float length;
+    }
 
+    /// <summary>Plays nothing: it prints the clip it starts, which plays for the clip's length.</summary>
     public class AudioSource : Behaviour
     {
+        float endsAt = -1f;
         public AudioClip clip;
-        public float volume = 1f;
-        public bool isPlaying { get; private set; }
-        public void Play() => isPlaying = true;
-        public void Stop() => isPlaying = false;
+        public bool isPlaying => Time.time < endsAt;
+
+        public void Play()
+        {
+            if (clip != null) System.Console.WriteLine($"[{name}] (plays {clip.name})");
+            endsAt = Time.time + (clip != null ? clip.length : 0f);
+        }
+
+        public void Stop() => endsAt = -1f;
     }
 
     public class ParticleSystem : Component

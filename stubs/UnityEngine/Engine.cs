@@ -99,6 +99,7 @@ namespace UnityEngine
             pendingScene = null;
             Time.time = Time.fixedTime = Time.deltaTime = 0; Time.frameCount = 0;
             PlayerPrefs.DeleteAll();
+            QualitySettings.SetQualityLevel(3);
             Resources.ClearCache();
             Application.loadedLevelName = string.Empty;
         }

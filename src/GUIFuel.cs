@@ -1,0 +1,24 @@
+using UnityEngine;
+
+/// <summary>
+/// The fuel gauge: it eases towards the fuel left.
+/// </summary>
+public class GUIFuel : MonoBehaviour
+{
+	private UISlider gauge;
+
+	void Awake()
+	{
+		gauge = GetComponent<UISlider>();
+	}
+
+	void Update()
+	{
+		gauge.value = Mathf.MoveTowards(gauge.value, StateManager.ActiveStateManager.FuelLeft, Time.deltaTime * 0.2f);
+	}
+
+	public void UpdateImmediate()
+	{
+		gauge.value = StateManager.ActiveStateManager.FuelLeft;
+	}
+}

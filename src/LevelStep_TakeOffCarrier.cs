@@ -1,0 +1,6 @@
+/// <summary>
+/// A takeoff from the deck, where the aircraft already stands.
+/// </summary>
+public class LevelStep_TakeOffCarrier : LevelStep_TakeOff
+{
+}

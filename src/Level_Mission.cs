@@ -1,0 +1,6 @@
+/// <summary>
+/// A campaign mission: each one builds its steps in Awake.
+/// </summary>
+public class Level_Mission : Level
+{
+}
