@@ -1,7 +1,7 @@
 // The host's part: builds the scene named on the command line (a mission may name the player's
 // aircraft class second), runs frames in real time, and turns
 // each typed line "Object.Method" into that message to the named object, as a button would.
-// An empty line is ignored; "quit" or the end of the input ends the run.
+// The menu's active view is printed when it changes. An empty line is ignored; "quit" or the end of the input ends the run.
 using System;
 using System.Collections.Concurrent;
 using System.Diagnostics;
@@ -19,6 +19,7 @@ public static class Program
         new Thread(() => { string l; while ((l = Console.ReadLine()) != null) lines.Add(l); lines.CompleteAdding(); }) { IsBackground = true }.Start();
         var clock = Stopwatch.StartNew();
         double last = 0;
+        MenuView shown = null;
         while (true)
         {
             while (lines.TryTake(out string line))
@@ -28,6 +29,8 @@ public static class Program
             double now = clock.Elapsed.TotalSeconds;
             Engine.Frame((float)(now - last));
             last = now;
+            if (MenuMaster.instance != null && MenuMaster.instance.ActiveMenuView != shown)
+                Console.WriteLine($"[view] {(shown = MenuMaster.instance.ActiveMenuView).name}");
             Thread.Sleep(20);
         }
     }

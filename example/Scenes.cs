@@ -27,6 +27,29 @@ public static class Scenes
     {
         foreach (Type mission in typeof(Level_Mission).Assembly.GetTypes().Where(t => t.IsSubclassOf(typeof(Level_Mission))))
             Engine.RegisterScene(mission.Name, () => Mission(mission));
+        Engine.RegisterScene("menu", Menu);
+    }
+
+    static readonly (string name, Type view)[] views =
+    {
+        ("Home", typeof(MenuViewCampaign)), ("Meteo", typeof(MenuViewExtra)), ("Career", typeof(MenuViewCampaign)),
+        ("Store", typeof(MenuViewStore)), ("Settings", typeof(MenuViewExtra)), ("Server", typeof(MenuViewExtra)),
+        ("Replay", typeof(MenuView)), ("FlightSimulator", typeof(MenuViewFlightSimulator)),
+    };
+
+    static void Menu()
+    {
+        var menu = Make("Menu", null, typeof(MenuMaster));
+        foreach (var (name, view) in views) Make(name, menu.transform, view);
+        Make("Scores", GameObject.Find("FlightSimulator").transform, typeof(UILabel));
+        Make("MenuInfoBox", null, typeof(UILabel), typeof(MenuInfoBox));
+        Make("UIPopup", null, typeof(UILabel), typeof(UIPopup));
+        Make("SocialStartup", null, typeof(SocialStartup));
+        foreach (var (user, score) in new[] { ("Ace", 9100L), ("Maverick", 8700L), ("Rookie", 3200L) })
+        {
+            Social.Users[user] = user;
+            Social.Scores.Add(new UnityEngine.SocialPlatforms.Score { leaderboardID = "grp.f18carrierlandingii.missionofweek", userID = user, value = score, date = DateTime.Now });
+        }
     }
 
     static GameObject Make(string name, Transform parent, params Type[] components)

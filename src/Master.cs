@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -15,6 +16,43 @@ public static class Master
 	public static bool Replay;
 
 	public static string CurrentLanguage = "EN";
+
+	public static string Username = "pilot";
+
+	public static bool SoundOn = true;
+
+	/// <summary>
+	/// The view the menu opens with; empty for the home view.
+	/// </summary>
+	public static string ActiveMenu = string.Empty;
+
+	public static bool Ads = true;
+
+	/// <summary>
+	/// Whether this player sees ads, before remote control turns them off.
+	/// </summary>
+	public static bool OriginalAds = true;
+
+	public static string Scenario = string.Empty;
+
+	public static List<string> PurchasedItems = new List<string>();
+
+	/// <summary>
+	/// The saved settings and purchases. A Lite edition shows ads until something is bought.
+	/// </summary>
+	public static void LoadPrefs()
+	{
+		string purchased = PlayerPrefs.GetString("PurchasedItems", string.Empty);
+		PurchasedItems = new List<string>(purchased.Split(new char[] { ';' }, System.StringSplitOptions.RemoveEmptyEntries));
+		Scenario = PlayerPrefs.GetString("Scenario", string.Empty);
+		Username = PlayerPrefs.GetString("PilotName", "pilot");
+		SoundOn = PlayerPrefs.GetInt("SoundOn", 1) == 1;
+		CurrentLanguage = PlayerPrefs.GetString("Language", "EN");
+		QualitySet.Lights = PlayerPrefs.GetInt("QualityLights", 2);
+		QualitySet.GlobalLevel = PlayerPrefs.GetInt("QualityGlobalLevel", 2);
+		OriginalAds = LiteVersion && PurchasedItems.Count == 0;
+		Ads = OriginalAds;
+	}
 
 	/// <summary>
 	/// True when this app's edition in the catalog is the Lite one.

@@ -100,6 +100,7 @@ namespace UnityEngine
             Time.time = Time.fixedTime = Time.deltaTime = 0; Time.frameCount = 0;
             PlayerPrefs.DeleteAll();
             QualitySettings.SetQualityLevel(3);
+            Social.Scores.Clear(); Social.Users.Clear();
             Resources.ClearCache();
             Application.loadedLevelName = string.Empty;
         }

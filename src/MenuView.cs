@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// One view of the menu.
+/// </summary>
+public class MenuView : MonoBehaviour
+{
+	public virtual void InitView()
+	{
+	}
+}
