@@ -34,7 +34,7 @@ public static class Scenes
     {
         ("Home", typeof(MenuViewCampaign)), ("Meteo", typeof(MenuViewExtra)), ("Career", typeof(MenuViewCampaign)),
         ("Store", typeof(MenuViewStore)), ("Settings", typeof(MenuViewExtra)), ("Server", typeof(MenuViewExtra)),
-        ("Replay", typeof(MenuView)), ("FlightSimulator", typeof(MenuViewFlightSimulator)),
+        ("Replay", typeof(MenuViewReplay)), ("FlightSimulator", typeof(MenuViewFlightSimulator)),
     };
 
     static void Menu()
@@ -112,6 +112,7 @@ public static class Scenes
         var inside = Make("cockpit", cockpit.transform);
         foreach (var part in new[] { "cockpitlight", "hud", "iflols", "radar", "Stall" }) Make(part, inside.transform);
 
+        Make("Replay", Make("Menu", null, typeof(MenuMaster)).transform, typeof(MenuViewReplay)).SetActive(false);
         var level = (Level)Make("Level", null, missionType).GetComponent(missionType);
         Make("TakeoffTag", level.transform).transform.position = new Vector3(-3000, 0, 0);
         level.ActiveAircraft = aircraft;

@@ -24,7 +24,16 @@ public class Level : MonoBehaviour
 
 	public int CameraView;
 
+	public int CameraViewCount = 3;
+
 	public List<GameObject> ReplayObjectList = new List<GameObject>();
+
+	/// <summary>
+	/// The flight as recorded, one frame per fixed step.
+	/// </summary>
+	public List<ReplayFrame> ReplayFrames = new List<ReplayFrame>();
+
+	private int replayTick;
 
 	public static GameObject FindGO(GameObject parent, string name)
 	{
@@ -50,6 +59,45 @@ public class Level : MonoBehaviour
 		if (Master.GameState == eGameState.PLAYING && !Master.Paused && CurrentStep != null)
 		{
 			CurrentStep.Update();
+		}
+	}
+
+	/// <summary>
+	/// Records every replay object while flying live; plays the frames back during a replay.
+	/// </summary>
+	void FixedUpdate()
+	{
+		if (Master.Replay)
+		{
+			if (!Master.Paused && replayTick < ReplayFrames.Count)
+			{
+				foreach (KeyValuePair<GameObject, ObjectFrame> frame in ReplayFrames[replayTick].ObjectFrames)
+					frame.Key.GetComponent<ReplayObject>().SetReplayFrame(frame.Value);
+				replayTick++;
+			}
+		}
+		else if (Master.GameState == eGameState.PLAYING && !Master.Paused)
+		{
+			ReplayFrame recorded = new ReplayFrame();
+			foreach (GameObject go in ReplayObjectList)
+				recorded.ObjectFrames[go] = go.GetComponent<ReplayObject>().RecordReplayFrame();
+			ReplayFrames.Add(recorded);
+		}
+	}
+
+	/// <summary>
+	/// Plays the recorded flight again from its first frame.
+	/// </summary>
+	public void StartReplay()
+	{
+		Master.Replay = true;
+		Master.Paused = false;
+		replayTick = 0;
+		foreach (GameObject go in ReplayObjectList)
+		{
+			ReplayFrame first = ReplayFrames.Find(f => f.ObjectFrames.ContainsKey(go));
+			if (first != null)
+				go.GetComponent<ReplayObject>().InitReplay(first.ObjectFrames[go]);
 		}
 	}
 
@@ -109,5 +157,6 @@ public class Level : MonoBehaviour
 		Master.GameState = eGameState.MENU;
 		GUIMessage.Stop();
 		GUIMessage.DisplayMessage(Localization.Get(messageKey), 5f);
+		MenuMaster.instance.LoadView("Replay");
 	}
 }

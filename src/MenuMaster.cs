@@ -14,8 +14,13 @@ public class MenuMaster : MonoBehaviour
 		instance = this;
 	}
 
+	/// <summary>
+	/// In the menu scene: the program's start. A flight's menu only shows its replay view.
+	/// </summary>
 	void Start()
 	{
+		if (Application.loadedLevelName != "menu")
+			return;
 		Master.LoadPrefs();
 		LoadView(string.IsNullOrEmpty(Master.ActiveMenu) ? "Home" : Master.ActiveMenu);
 	}

@@ -52,7 +52,7 @@ public class TrajectoryControllerAircraft : MonoBehaviour
 
 	void FixedUpdate()
 	{
-		if (target < 0 || target >= Waypoints.Length)
+		if (Master.Replay || target < 0 || target >= Waypoints.Length)
 			return;
 		Speed = Mathf.MoveTowards(Speed, targetSpeed, Acceleration * Time.deltaTime);
 		Vector3 next = Waypoints[target].Position;

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -77,7 +78,7 @@ public class AircraftTests : Hosted
         Engine.Run(4.1f);
         Assert.Equal(2, volcano.GetComponentInChildren<ParticleEmitter>().bursts);
         Assert.Equal(eGameState.PLAYING, Master.GameState);
-        Assert.Equal("explosion;explosion", volcano.RecordReplayFrame().Events);
+        Assert.Equal(2, Level.ActiveLevel.ReplayFrames.Count(f => f.ObjectFrames.Values.Any(o => o.Events == "explosion")));
         volcano.transform.position -= Vector3.right * 200;
         Engine.Run(2f);
         Assert.Equal(eGameState.MENU, Master.GameState);
