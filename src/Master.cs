@@ -38,6 +38,35 @@ public static class Master
 	public static List<string> PurchasedItems = new List<string>();
 
 	/// <summary>
+	/// The store's products, from Resources.
+	/// </summary>
+	public static StoreItem[] StoreItems
+	{
+		get { return Resources.LoadAll<StoreItem>("StoreItems"); }
+	}
+
+	/// <summary>
+	/// A scenario pack is purchased when all its scenarios are.
+	/// </summary>
+	public static void InitScenarios()
+	{
+		foreach (StoreItem item in StoreItems)
+		{
+			if (!string.IsNullOrEmpty(item.Scenarios))
+				item.isPurchased = System.Array.TrueForAll(item.Scenarios.Split(';'), PurchasedItems.Contains);
+		}
+	}
+
+	public static void InitAircrafts()
+	{
+		foreach (StoreItem item in StoreItems)
+		{
+			if (string.IsNullOrEmpty(item.Scenarios))
+				item.isPurchased = PurchasedItems.Contains(item.ProductID);
+		}
+	}
+
+	/// <summary>
 	/// The saved settings and purchases. A Lite edition shows ads until something is bought.
 	/// </summary>
 	public static void LoadPrefs()

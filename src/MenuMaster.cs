@@ -22,6 +22,7 @@ public class MenuMaster : MonoBehaviour
 		if (Application.loadedLevelName != "menu")
 			return;
 		Master.LoadPrefs();
+		StoreManager.Init();
 		LoadView(string.IsNullOrEmpty(Master.ActiveMenu) ? "Home" : Master.ActiveMenu);
 	}
 

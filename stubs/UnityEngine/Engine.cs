@@ -3,6 +3,7 @@
 // destruction and scene loading. A host (the example, the tests) registers scene builders and steps frames.
 using System;
 using System.Collections;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -20,6 +21,7 @@ namespace UnityEngine
         static readonly List<Timer> timers = new List<Timer>();
         static readonly List<Routine> routines = new List<Routine>();
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
+        static readonly ConcurrentQueue<Action> posted = new ConcurrentQueue<Action>();
         static int suspended;
         static string pendingScene;
 
@@ -67,6 +69,10 @@ namespace UnityEngine
             }
             Time.deltaTime = dt;
             foreach (var b in Live().ToList()) if (b.started && IsRunning(b)) Send(b, "Update");
+            while (posted.TryDequeue(out Action action))
+            {
+                try { action(); } catch (Exception e) { Debug.LogException(e); }
+            }
             foreach (var t in timers.ToList())
             {
                 if (t.at > Time.time + 1e-5f || !timers.Contains(t)) continue;
@@ -85,6 +91,10 @@ namespace UnityEngine
             for (int i = 0, n = (int)Math.Round(seconds / FixedStep); i < n; i++) Frame();
         }
 
+        /// <summary>Runs an action on the main loop in the next frame, from any thread: how the engine's
+        /// services answer.</summary>
+        public static void Post(Action action) => posted.Enqueue(action);
+
         /// <summary>Sends an application message (OnApplicationPause, OnApplicationFocus, OnApplicationQuit)
         /// to every running script.</summary>
         public static void Broadcast(string message, params object[] args)
@@ -95,6 +105,7 @@ namespace UnityEngine
         /// <summary>Forgets every object, timer, routine and setting: a fresh start for a test.</summary>
         public static void Reset()
         {
+            while (posted.TryDequeue(out _)) { }
             Objects.Clear(); kept.Clear(); destroyQueue.Clear(); timers.Clear(); routines.Clear(); scenes.Clear();
             pendingScene = null;
             Time.time = Time.fixedTime = Time.deltaTime = 0; Time.frameCount = 0;
