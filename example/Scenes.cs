@@ -113,6 +113,7 @@ public static class Scenes
         foreach (var part in new[] { "cockpitlight", "hud", "iflols", "radar", "Stall" }) Make(part, inside.transform);
 
         Make("Replay", Make("Menu", null, typeof(MenuMaster)).transform, typeof(MenuViewReplay)).SetActive(false);
+        Make("UIPopup", null, typeof(UILabel), typeof(UIPopup));
         var level = (Level)Make("Level", null, missionType).GetComponent(missionType);
         Make("TakeoffTag", level.transform).transform.position = new Vector3(-3000, 0, 0);
         level.ActiveAircraft = aircraft;

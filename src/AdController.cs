@@ -67,6 +67,12 @@ public class AdController
 		showInterstitialCallback = () => false;
 		LoadAdRepetitions();
 		LoadPopupNoAds();
+		AdNetwork.SetDisplayListener(AdEventChangeCallback);
+		AdNetwork.Start(delegate
+		{
+			showTestSuiteCallback = AdNetwork.ShowTestSuite;
+			showInterstitialCallback = () => AdNetwork.ShowInterstitial(lastTag);
+		});
 	}
 
     public string GetLastTag()
@@ -76,7 +82,19 @@ public class AdController
 
 	public void LoadAdRepetitions()
 	{
+		adRepetitions = new Dictionary<string, Repetitions>();
+		LoadAdRepetition(MENU_FIRSTTIME, DEFAULT_MENU_FIRSTTIME_REPETITIONS);
+		LoadAdRepetition(GAME_START, DEFAULT_GAME_START_REPETITIONS);
+		LoadAdRepetition(GAME_END, DEFAULT_GAME_END_REPETITIONS);
+		LoadAdRepetition(GAME_END_OLD, DEFAULT_GAME_END_OLD_REPETITIONS);
     }
+
+	private void LoadAdRepetition(string tag, string defaultData)
+	{
+		// As for the popup, the stored value is used only if ValidateData accepts it.
+		string data = Repetitions.ValidateData(tag, PlayerPrefs.GetString(tag, defaultData)) ? PlayerPrefs.GetString(tag, defaultData) : defaultData;
+		adRepetitions[tag] = new Repetitions(tag, data);
+	}
 
 	public void LoadPopupNoAds()
 	{

@@ -157,6 +157,6 @@ public class Level : MonoBehaviour
 		Master.GameState = eGameState.MENU;
 		GUIMessage.Stop();
 		GUIMessage.DisplayMessage(Localization.Get(messageKey), 5f);
-		MenuMaster.instance.LoadView("Replay");
+		AdController.Instance.ShowInterstitial(AdController.GAME_END, () => MenuMaster.instance.LoadView("Replay"));
 	}
 }

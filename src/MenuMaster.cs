@@ -9,6 +9,8 @@ public class MenuMaster : MonoBehaviour
 
 	public MenuView ActiveMenuView;
 
+	private static bool firstTimeAdShown;
+
 	void Awake()
 	{
 		instance = this;
@@ -22,8 +24,14 @@ public class MenuMaster : MonoBehaviour
 		if (Application.loadedLevelName != "menu")
 			return;
 		Master.LoadPrefs();
+		AdController.Instance.Init();
 		StoreManager.Init();
 		LoadView(string.IsNullOrEmpty(Master.ActiveMenu) ? "Home" : Master.ActiveMenu);
+		if (!firstTimeAdShown)
+		{
+			firstTimeAdShown = true;
+			AdController.Instance.ShowInterstitial(AdController.MENU_FIRSTTIME);
+		}
 	}
 
 	/// <summary>
