@@ -39,17 +39,25 @@ public static class Scenes
 
     static void Menu()
     {
+        Network();
         var menu = Make("Menu", null, typeof(MenuMaster));
         foreach (var (name, view) in views) Make(name, menu.transform, view);
         Make("Scores", GameObject.Find("FlightSimulator").transform, typeof(UILabel));
         Make("MenuInfoBox", null, typeof(UILabel), typeof(MenuInfoBox));
         Make("UIPopup", null, typeof(UILabel), typeof(UIPopup));
         Make("SocialStartup", null, typeof(SocialStartup));
-        foreach (var (user, score) in new[] { ("Ace", 9100L), ("Maverick", 8700L), ("Rookie", 3200L) })
-        {
-            Social.Users[user] = user;
-            Social.Scores.Add(new UnityEngine.SocialPlatforms.Score { leaderboardID = "grp.f18carrierlandingii.missionofweek", userID = user, value = score, date = DateTime.Now });
-        }
+        if (Social.Scores.Count == 0)
+            foreach (var (user, score) in new[] { ("Ace", 9100L), ("Maverick", 8700L), ("Rookie", 3200L) })
+            {
+                Social.Users[user] = user;
+                Social.Scores.Add(new UnityEngine.SocialPlatforms.Score { leaderboardID = "grp.f18carrierlandingii.missionofweek", userID = user, value = score, date = DateTime.Now });
+            }
+    }
+
+    /// <summary>The remote control, kept across scenes once made.</summary>
+    static void Network()
+    {
+        if (GameObject.Find("Network") == null) Make("Network", null, typeof(RNetworkManager), typeof(LANBroadcastService), typeof(NetworkMain));
     }
 
     static GameObject Make(string name, Transform parent, params Type[] components)
@@ -62,6 +70,7 @@ public static class Scenes
 
     static void Mission(Type missionType)
     {
+        Network();
         Make("Main Camera", null, typeof(Camera));
         Make("Weather", null, typeof(RW_WeatherSet));
         Make("Navigation", null, typeof(RW_NavigationManager));

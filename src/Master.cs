@@ -15,6 +15,11 @@ public static class Master
 	/// </summary>
 	public static bool Replay;
 
+	/// <summary>
+	/// True while the game is connected for remote control.
+	/// </summary>
+	public static bool RemoteControlled;
+
 	public static string CurrentLanguage = "EN";
 
 	public static string Username = "pilot";
