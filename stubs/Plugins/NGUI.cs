@@ -15,7 +15,6 @@ public class UIWidget : MonoBehaviour
 
 public class UISprite : UIWidget
 {
-    public string spriteName;
 }
 
 public class UISlider : MonoBehaviour

@@ -5,7 +5,6 @@ namespace Rewired.UI.ControlMapper
 {
     public class LanguageData : ScriptableObject
     {
-        public string language;
     }
 
     public class ControlMapper : MonoBehaviour

@@ -8,7 +8,6 @@ namespace UnityEngine
     public class Camera : Behaviour
     {
         public float orthographicSize = 5f;
-        public float fieldOfView = 60f;
 
         /// <summary>The first running camera of the scene.</summary>
         public static Camera main => Engine.Objects.Where(g => g.activeInHierarchy).Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null && c.enabled);
@@ -20,10 +19,7 @@ namespace UnityEngine
         public float intensity = 1f;
     }
 
-    public class Material : Object
-    {
-        public Color color = Color.white;
-    }
+    public class Material : Object { }
 
     public class Renderer : Component
     {

@@ -57,7 +57,6 @@ namespace UnityEngine
         /// deferred destruction and scene loads.</summary>
         public static void Frame(float dt = FixedStep)
         {
-            Time.frameCount++;
             foreach (var b in Live().Where(b => !b.started).ToList())
                 if (IsRunning(b) && !b.started) { b.started = true; Send(b, "Start"); }
             Time.time += dt;
@@ -108,7 +107,7 @@ namespace UnityEngine
             while (posted.TryDequeue(out _)) { }
             Objects.Clear(); kept.Clear(); destroyQueue.Clear(); timers.Clear(); routines.Clear(); scenes.Clear();
             pendingScene = null;
-            Time.time = Time.fixedTime = Time.deltaTime = 0; Time.frameCount = 0;
+            Time.time = Time.fixedTime = Time.deltaTime = 0;
             PlayerPrefs.DeleteAll();
             QualitySettings.SetQualityLevel(3);
             Social.Scores.Clear(); Social.Users.Clear();
@@ -144,22 +143,22 @@ namespace UnityEngine
             foreach (Transform child in go.transform) if (child.gameObject.activeSelf) Deactivate(child.gameObject);
         }
 
-        internal static Object Instantiate(Object original, Vector3? position, Quaternion? rotation)
+        internal static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
             GameObject source = original as GameObject ?? (original as Component)?.gameObject;
             if (source == null) return original;
             suspended++;
             GameObject copy;
             try { copy = Clone(source, null); } finally { suspended--; }
-            if (position.HasValue) copy.transform.position = position.Value;
-            if (rotation.HasValue) copy.transform.rotation = rotation.Value;
+            copy.transform.position = position;
+            copy.transform.rotation = rotation;
             if (copy.activeInHierarchy) Activate(copy);
             return original is Component ? copy.components[source.components.IndexOf((Component)original)] : copy;
         }
 
         static GameObject Clone(GameObject source, Transform parent)
         {
-            var copy = new GameObject(parent == null ? source.name + "(Clone)" : source.name) { layer = source.layer, tag = source.tag };
+            var copy = new GameObject(parent == null ? source.name + "(Clone)" : source.name) { layer = source.layer };
             if (!source.activeSelf) copy.SetActive(false);
             copy.transform.parent = parent;
             copy.transform.localPosition = source.transform.localPosition;
@@ -214,8 +213,6 @@ namespace UnityEngine
         internal static void CancelTimers(MonoBehaviour owner, string method) =>
             timers.RemoveAll(t => t.owner == owner && (method == null || t.method == method));
 
-        internal static bool HasTimer(MonoBehaviour owner, string method) => timers.Any(t => t.owner == owner && t.method == method);
-
         internal static Coroutine StartRoutine(MonoBehaviour owner, IEnumerator body)
         {
             var r = new Routine { owner = owner, handle = new Coroutine() };
@@ -224,8 +221,6 @@ namespace UnityEngine
             Advance(r);
             return r.handle;
         }
-
-        internal static void StopRoutines(MonoBehaviour owner) => routines.RemoveAll(r => r.owner == owner);
 
         static void Advance(Routine r)
         {

@@ -11,8 +11,6 @@ namespace UnityEngine
         public static float time { get; internal set; }
         public static float fixedTime { get; internal set; }
         public static float deltaTime { get; internal set; }
-        public static float fixedDeltaTime => Engine.FixedStep;
-        public static int frameCount { get; internal set; }
     }
 
     /// <summary>Settings kept in memory for the run.</summary>
