@@ -58,7 +58,7 @@ namespace UnityEngine
         public static void Frame(float dt = FixedStep)
         {
             foreach (var b in Live().Where(b => !b.started).ToList())
-                if (IsRunning(b) && !b.started) { b.started = true; Send(b, "Start"); }
+                if (IsRunning(b)) { b.started = true; Send(b, "Start"); }
             Time.time += dt;
             while (Time.fixedTime + FixedStep <= Time.time + 1e-5f)
             {
@@ -90,8 +90,8 @@ namespace UnityEngine
             for (int i = 0, n = (int)Math.Round(seconds / FixedStep); i < n; i++) Frame();
         }
 
-        /// <summary>Runs an action on the main loop in the next frame, from any thread: how the engine's
-        /// services answer.</summary>
+        /// <summary>Runs an action on the main loop, after the next Update; callable from any thread. This
+        /// is how the engine's services answer.</summary>
         public static void Post(Action action) => posted.Enqueue(action);
 
         /// <summary>Sends an application message (OnApplicationPause, OnApplicationFocus, OnApplicationQuit)
