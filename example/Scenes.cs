@@ -46,12 +46,6 @@ public static class Scenes
         Make("MenuInfoBox", null, typeof(UILabel), typeof(MenuInfoBox));
         Make("UIPopup", null, typeof(UILabel), typeof(UIPopup));
         Make("SocialStartup", null, typeof(SocialStartup));
-        if (Social.Scores.Count == 0)
-            foreach (var (user, score) in new[] { ("Ace", 9100L), ("Maverick", 8700L), ("Rookie", 3200L) })
-            {
-                Social.Users[user] = user;
-                Social.Scores.Add(new UnityEngine.SocialPlatforms.Score { leaderboardID = "grp.f18carrierlandingii.missionofweek", userID = user, value = score, date = DateTime.Now });
-            }
     }
 
     /// <summary>The remote control, kept across scenes once made.</summary>

@@ -36,19 +36,19 @@ public class MenuTests : Hosted
     {
         Environment.SetEnvironmentVariable("SOCIAL_ACCOUNT_NAME", "Captain Longname");
         Engine.LoadScene("menu");
-        Social.Scores.Clear();
-        for (int i = 1; i <= 7; i++)
-        {
-            Social.Users["u" + i] = "User " + i;
-            Social.Scores.Add(new Score { leaderboardID = "grp.f18carrierlandingii.missionofweek", userID = "u" + i, value = i * 100, date = DateTime.Now.AddDays(i == 7 ? -8 : -1) });
-        }
-        Social.Scores.Add(new Score { leaderboardID = "other", userID = "u1", value = 5000, date = DateTime.Now });
         Engine.Frame();
         MenuMaster.instance.LoadView("FlightSimulator");
         Engine.Run(1.9f);
         Assert.Null(SocialStartup.leaderboard);
         Engine.Run(0.2f);
         Assert.Equal("Captain Lo", Master.Username);
+        for (int i = 1; i <= 7; i++)
+        {
+            Social.Users["u" + i] = "User " + i;
+            Social.Scores.Add(new Score { leaderboardID = SocialStartup.leaderboard.id, userID = "u" + i, value = i * 100, date = DateTime.Now.AddDays(i == 7 ? -8 : -1) });
+        }
+        Social.Scores.Add(new Score { leaderboardID = "other", userID = "u1", value = 5000, date = DateTime.Now });
+        SocialStartup.LoadLeaderboard();
         Assert.Equal(new long[] { 600, 500, 400, 300, 200 }, SocialStartup.leaderboard.scores.Select(s => s.value));
         Assert.Equal("User 6", SocialStartup.users["u6"].userName);
         Assert.StartsWith("1. User 6 600\n2. User 5 500", GameObject.Find("Scores").GetComponent<UILabel>().text.Replace("\r", ""));
