@@ -46,6 +46,7 @@ public static class Scenes
         Make("MenuInfoBox", null, typeof(UILabel), typeof(MenuInfoBox));
         Make("UIPopup", null, typeof(UILabel), typeof(UIPopup));
         Make("SocialStartup", null, typeof(SocialStartup));
+        if (GameObject.Find("Reminders") == null) Make("Reminders", null, typeof(LocalNotificationsScript));
     }
 
     /// <summary>The remote control, kept across scenes once made.</summary>

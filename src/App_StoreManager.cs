@@ -110,6 +110,7 @@ public class App_StoreManager : IApp_StoreManager
                 else
                 {
                     MenuInfoBox.showMessageIfInstanceAvailable(Localization.Get("STORE_PURCH"), string.Empty);
+                    StoreManager.Instance.Controller.InitiatePurchase(productId);
                     productId = string.Empty;
                 }
             }

@@ -72,7 +72,8 @@ public static class Master
 	}
 
 	/// <summary>
-	/// The saved settings and purchases. A Lite edition shows ads until something is bought.
+	/// The saved settings and purchases. A Lite edition shows ads until something is bought,
+	/// and none while remote-controlled.
 	/// </summary>
 	public static void LoadPrefs()
 	{
@@ -85,7 +86,8 @@ public static class Master
 		QualitySet.Lights = PlayerPrefs.GetInt("QualityLights", 2);
 		QualitySet.GlobalLevel = PlayerPrefs.GetInt("QualityGlobalLevel", 2);
 		OriginalAds = LiteVersion && PurchasedItems.Count == 0;
-		Ads = OriginalAds;
+		if (!RemoteControlled)
+			Ads = OriginalAds;
 	}
 
 	/// <summary>

@@ -27,6 +27,7 @@ public class MenuMaster : MonoBehaviour
 		AdController.Instance.Init();
 		StoreManager.Init();
 		LoadView(string.IsNullOrEmpty(Master.ActiveMenu) ? "Home" : Master.ActiveMenu);
+		Master.ActiveMenu = string.Empty;
 		if (!firstTimeAdShown)
 		{
 			firstTimeAdShown = true;

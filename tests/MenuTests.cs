@@ -29,6 +29,9 @@ public class MenuTests : Hosted
         Engine.LoadScene("menu");
         Engine.Frame();
         Assert.Equal("Store", Shown);
+        Engine.LoadScene("menu");
+        Engine.Frame();
+        Assert.Equal("Home", Shown);
     }
 
     [Fact]

@@ -68,6 +68,7 @@ public class NetworkTests : Hosted
         Until(() => Application.loadedLevelName == "menu");
         send.WriteLine("Network\tCmdLoadNetworkMenuServer");
         Until(() => View == "Server");
+        Assert.False(Master.Ads);
         client.Close();
         Until(() => View == "Settings");
         Assert.False(NetworkMain.IsServer || Master.RemoteControlled);

@@ -175,10 +175,12 @@ public class SettingsTests : Hosted
     [Fact]
     public void RemindersAreScheduledOnPauseAndQuitAndClearedOnFocus()
     {
+        Scenes.Register();
         Engine.RegisterScene("next", () => { });
-        var reminders = new GameObject("reminders").AddComponent<LocalNotificationsScript>();
+        Engine.LoadScene("menu");
+        Engine.LoadScene("menu");
         Engine.LoadScene("next");
-        Assert.True(reminders != null);
+        Assert.Single(UnityEngine.Object.FindObjectsOfType<LocalNotificationsScript>());
         Engine.Broadcast("OnApplicationPause", true);
         Engine.Broadcast("OnApplicationPause", true);
         Assert.Equal(new[] { 2.0, 7.0, 15.0 }, NotificationManager.Pending.Select(p => p.delay.TotalDays));

@@ -86,12 +86,10 @@ public class StoreTests : Hosted
         MenuViewStore.GAProductID = "banner";
         MenuViewStore.SourceView = "game_end";
         Store.PurchaseProduct("aircraft.tornado", true);
-        StoreManager.Instance.Controller.InitiatePurchase("aircraft.tornado");
         Engine.Frame();
         Assert.Equal("The purchase could not be completed.", Shown);
         UnityPurchasing.PaidReceipts["aircraft.tornado"] = Receipt;
         Store.PurchaseProduct("aircraft.tornado", true);
-        StoreManager.Instance.Controller.InitiatePurchase("aircraft.tornado");
         Engine.Frame();
         Assert.Equal(new[] { "design SHOP:Buy:aircraft.tornado:banner", "design SHOP:BuyFromID:banner:aircraft.tornado",
             "business USD 99 Aircraft aircraft.tornado game_end receipt:{} signature:sig" }, GameAnalytics.Events);
