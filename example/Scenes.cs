@@ -82,7 +82,7 @@ public static class Scenes
 
         var wingman = Make("F182", null, typeof(Aircraft2), typeof(TrajectoryControllerAircraft), typeof(TargetTag));
         wingman.transform.position = new Vector3(200, 0, -1000);
-        wingman.GetComponent<TargetTag>().Label = "RED2";
+        wingman.GetComponent<TargetTag>().Label = missionType.Name == "Level4_Mission01" || missionType.Name == "Level5_Mission03" ? "E767" : "RED2";
         wingman.GetComponent<TargetTag>().IsWaypoint = true;
         var burner = Make("Afterburner", wingman.transform);
         burner.SetActive(false);

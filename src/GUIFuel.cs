@@ -19,6 +19,7 @@ public class GUIFuel : MonoBehaviour
 
 	public void UpdateImmediate()
 	{
-		gauge.value = StateManager.ActiveStateManager.FuelLeft;
+		Aircraft aircraft = Level.ActiveLevel.ActiveAircraft;
+		gauge.value = aircraft.FuelLeft / aircraft.InitialFuel;
 	}
 }

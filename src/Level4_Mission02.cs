@@ -11,6 +11,7 @@ public class Level4_Mission02 : Level_Mission
 		base.LoadWeatherSet();
 		// Linear fog that starts at the camera and is complete at 3000 units. Everything past 3000
 		// is hidden.
+		RenderSettings.fog = true;
 		RenderSettings.fogMode = FogMode.Linear;
 		RenderSettings.fogStartDistance = 0f;
 		RenderSettings.fogEndDistance = 3000f;

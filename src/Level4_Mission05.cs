@@ -10,6 +10,7 @@ public class Level4_Mission05 : Level_Mission
 	{
 		// The base weather is loaded first so the fog values below win.
 		base.LoadWeatherSet();
+		RenderSettings.fog = true;
 		RenderSettings.fogMode = FogMode.Linear;
 		RenderSettings.fogStartDistance = 0f;
 		RenderSettings.fogEndDistance = 3000f;

@@ -29,6 +29,8 @@ public class LevelStep
 
 	public bool Accomplished;
 
+	private bool messagesQueued;
+
 	protected Aircraft aircraft
 	{
 		get { return Level.ActiveLevel.ActiveAircraft; }
@@ -42,19 +44,32 @@ public class LevelStep
 	public virtual void Init()
 	{
 		Displayed = false;
-		if (!string.IsNullOrEmpty(MessageBriefing))
-			Level.ActiveLevel.GUIMessage.DisplayMessage(MessageBriefing, 5f);
-		if (Message != null)
-			Level.ActiveLevel.GUIMessage.DisplayMessage(Message.Text, 5f);
+		messagesQueued = false;
 		if (!string.IsNullOrEmpty(AudioClipName))
 			Level.ActiveLevel.Gui.GetComponentInChildren<AudioRadio>().AddAudioMessage(AudioClipName);
 		RW_NavigationManager.instance.SetTarget(TargetName);
 	}
 
+	/// <summary>
+	/// Queues the briefing and the message when the step first updates, so a briefing set just after
+	/// Init is shown.
+	/// </summary>
+	protected void QueueMessages()
+	{
+		if (messagesQueued)
+			return;
+		messagesQueued = true;
+		if (!string.IsNullOrEmpty(MessageBriefing))
+			Level.ActiveLevel.GUIMessage.DisplayMessage(MessageBriefing, 5f);
+		if (Message != null)
+			Level.ActiveLevel.GUIMessage.DisplayMessage(Message.Text, 5f);
+	}
+
 	public virtual void Update()
 	{
-		if (!Displayed && Level.ActiveLevel.GUIMessage.Queued == 0)
+		if (messagesQueued && !Displayed && Level.ActiveLevel.GUIMessage.Queued == 0)
 			Displayed = true;
+		QueueMessages();
 		if (AltLimit > 0f && aircraft.transform.position.y > AltLimit)
 			Level.ActiveLevel.GameOver();
 	}

@@ -9,6 +9,7 @@ public class LevelStep_FlyUnder : LevelStep
 
 	public override void Update()
 	{
+		QueueMessages();
 		timeLeft -= Time.deltaTime;
 		if (aircraft.transform.position.y < AltLimit)
 			Complete();

@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Flies an aircraft through its waypoints. A waypoint's message, when it has one, is sent to the
-/// level by name when the waypoint is reached.
+/// level by name when the waypoint is reached while the flight is playing.
 /// </summary>
 public class TrajectoryControllerAircraft : MonoBehaviour
 {
@@ -65,7 +65,7 @@ public class TrajectoryControllerAircraft : MonoBehaviour
 		{
 			string message = Waypoints[target].Message;
 			target++;
-			if (!string.IsNullOrEmpty(message))
+			if (!string.IsNullOrEmpty(message) && Master.GameState == eGameState.PLAYING)
 				Level.ActiveLevel.SendMessage(message);
 		}
 	}

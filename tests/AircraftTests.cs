@@ -94,6 +94,7 @@ public class AircraftTests : Hosted
         Assert.Equal(6000f, Level.ActiveLevel.ActiveAircraft.FuelLeft);
         Engine.Run(0.4f);
         Assert.Equal(-1f, Level.ActiveLevel.ActiveAircraft.FuelLeft);
+        Assert.Equal(-1f / 6000f, Level.ActiveLevel.Gui.GetComponentInChildren<UISlider>().value, 5);
         Assert.Equal(eGameState.PLAYING, Master.GameState);
     }
 

@@ -71,6 +71,28 @@ public class MissionTests : Hosted
     }
 
     [Fact]
+    public void TheFuelLeakBriefsTheLandingThatFollows()
+    {
+        var level = Load("Level1_Mission06");
+        level.SetStep(1);
+        level.SendMessage("failure");
+        for (int i = 0; i < 3; i++) { Plane.position += Vector3.forward * 10; Engine.Frame(); }
+        Assert.IsType<LevelStep_Landing>(level.CurrentStep);
+        Assert.Equal("Fuel leak! Land as soon as you can.", level.GUIMessage.GetComponent<UILabel>().text);
+    }
+
+    [Fact]
+    public void AWaypointStartsNoStepAfterTheFlightHasEnded()
+    {
+        var level = Load("Level3_Mission05");
+        level.SetStep(1);
+        level.GameOver();
+        ShortenWingmanPath();
+        Engine.Run(9f);
+        Assert.IsType<LevelStep_Follow>(level.CurrentStep);
+    }
+
+    [Fact]
     public void CarrierWingmanLaunchesAndItsLastWaypointEndsTheFollow()
     {
         var level = Load("Level2_Mission01");
@@ -114,7 +136,7 @@ public class MissionTests : Hosted
         Assert.False(panel.Radar.activeSelf || panel.HUD.activeSelf || panel.HUDNumbers.activeSelf || panel.HUDLevels.activeSelf);
         Assert.False(GameObject.Find("RadarButton") || GameObject.Find("iflols") || GameObject.Find("Stall"));
         Assert.Equal("RED2", RW_NavigationManager.instance.Target.Label);
-        Assert.Equal(3, level.GUIMessage.Queued);
+        Assert.Equal(4, level.GUIMessage.Queued);
         Assert.Equal("Land on the carrier.", level.Steps[2].MessageBriefing);
     }
 
@@ -132,15 +154,16 @@ public class MissionTests : Hosted
     [Fact]
     public void FogMissionsAndStepOverrides()
     {
-        PlayerPrefs.SetString("weathertime", "night");
         var level = Load("Level4_Mission02");
-        Assert.True(RW_WeatherSet.instance.isNight);
-        Assert.Equal((FogMode.Linear, 0f, 3000f), (RenderSettings.fogMode, RenderSettings.fogStartDistance, RenderSettings.fogEndDistance));
+        Assert.Equal((true, FogMode.Linear, 0f, 3000f), (RenderSettings.fog, RenderSettings.fogMode, RenderSettings.fogStartDistance, RenderSettings.fogEndDistance));
         level.SetStep(2);
         Assert.Equal("SUB", RW_NavigationManager.instance.Target.Label);
+        PlayerPrefs.SetString("weathertime", "night");
         Load("Level3_Mission06").SetStep(4);
+        Assert.True(RW_WeatherSet.instance.isNight);
         Assert.Equal(Localization.Get("msg_level3mission06_02"), Level.ActiveLevel.Steps[4].MessageBriefing);
         Load("Level4_Mission01").SetStep(2);
+        Assert.Equal("E767", RW_NavigationManager.instance.Target.Label);
         Engine.Run(1f);
         Assert.True(F182.GetComponent<TrajectoryControllerAircraft>().Speed > 0);
     }
