@@ -78,7 +78,6 @@ public static class Scenes
             place.GetComponent<TargetTag>().IsWaypoint = name != "SUB";
             if (name.StartsWith("ARP") || name == "Street") Make("TakeoffTag", place.transform).transform.localPosition = new Vector3(0, 0, -1000);
         }
-        Make("CAR", GameObject.Find("Carrier").transform).transform.localPosition = Vector3.zero;
 
         var wingman = Make("F182", null, typeof(Aircraft2), typeof(TrajectoryControllerAircraft), typeof(TargetTag));
         wingman.transform.position = new Vector3(200, 0, -1000);

@@ -10,12 +10,12 @@ public class DestroyRubble : MonoBehaviour
 		while (i < this.particleEmitters.Length)
 		{
 			this.particleEmitters[i].emit = false;
-			// Particles already emitted get maxTime seconds to fade before the object is
-			// destroyed.
-			yield return new WaitForSeconds(this.maxTime);
-			UnityEngine.Object.Destroy(base.gameObject);
 			i++;
 		}
+		// Particles already emitted get maxTime seconds to fade before the object is
+		// destroyed.
+		yield return new WaitForSeconds(this.maxTime);
+		UnityEngine.Object.Destroy(base.gameObject);
 		yield break;
 	}
 

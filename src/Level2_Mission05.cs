@@ -25,7 +25,7 @@ public class Level2_Mission05 : Level_Mission
 		Steps.Add(levelStep_TakeOff);
 		LevelStep_FlyUnder levelStep_FlyUnder = new LevelStep_FlyUnder();
 		levelStep_FlyUnder.TargetName = "CAR";
-		levelStep_FlyUnder.TargetGO = GameObject.Find("CAR");
+		levelStep_FlyUnder.TargetGO = GameObject.Find("Carrier");
 		levelStep_FlyUnder.AltLimit = 165f;
 		// timeLeft is set only on this step; no other mission here sets it.
 		levelStep_FlyUnder.timeLeft = 20f;

@@ -34,7 +34,7 @@ public class MapLines : MonoBehaviour
 			gameObject.transform.parent = base.transform;
 			// Thickness is LineWidth screen pixels converted to world units via 2 * size / screen
 			// pixels.
-			gameObject.transform.localScale = new Vector3(1f / (float)Screen.width * this.RefCamera.orthographicSize * 2f * this.LineWidth, this.RefCamera.orthographicSize * 3f, 1f);
+			gameObject.transform.localScale = new Vector3(1f / (float)Screen.height * this.RefCamera.orthographicSize * 2f * this.LineWidth, this.RefCamera.orthographicSize * 3f, 1f);
 			gameObject.transform.localEulerAngles = Vector3.zero;
 			gameObject.renderer.enabled = true;
 			this.hLines.Add(gameObject.transform);

@@ -28,7 +28,7 @@ public class SpeedEffect : MonoBehaviour
             // is 0.5, giving alpha 0.2 and start speed 150.
             float t = Mathf.Clamp01((StateManager.ActiveStateManager.Speed - startfromspeed) / 200f);
             particle.startColor = new Color(1f, 1f, 1f, t * 0.4f);
-            particle.startSpeed = 50f + (t * 200f);
+            particle.startSpeed = particlesinitialspeed + (t * 200f);
         }
         else if (particle.isPlaying)
         {

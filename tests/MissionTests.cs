@@ -178,6 +178,7 @@ public class MissionTests : Hosted
         Assert.Equal(eGameState.MENU, Master.GameState);
 
         level = Load("Level2_Mission05");
+        Assert.Same(GameObject.Find("Carrier"), level.Steps[1].TargetGO);
         level.SetStep(1);
         Plane.position = new Vector3(0, 300, 0);
         Engine.Run(19.8f);

@@ -122,17 +122,22 @@ public class SceneryTests : Hosted
     {
         var go = Inactive("rubble", typeof(DestroyRubble), typeof(ParticleEmitter));
         var rubble = go.GetComponent<DestroyRubble>();
-        rubble.particleEmitters = new[] { go.GetComponent<ParticleEmitter>() };
+        var second = new GameObject("smoke").AddComponent<ParticleEmitter>();
+        rubble.particleEmitters = new[] { go.GetComponent<ParticleEmitter>(), second };
         rubble.time = 1f;
+        var bare = Inactive("bare", typeof(DestroyRubble));
+        bare.GetComponent<DestroyRubble>().particleEmitters = new ParticleEmitter[0];
         go.SetActive(true);
+        bare.SetActive(true);
         Engine.Run(0.9f);
         Assert.True(go.GetComponent<ParticleEmitter>().emit);
         Engine.Run(0.2f);
         Assert.False(go.GetComponent<ParticleEmitter>().emit);
+        Assert.False(second.emit);
         Engine.Run(2.8f);
         Assert.True(go != null);
         Engine.Run(0.2f);
-        Assert.True(go == null);
+        Assert.True(go == null && bare == null);
     }
 
     [Fact]
@@ -149,7 +154,7 @@ public class SceneryTests : Hosted
         Assert.Equal(10f, map.transform.GetChild(7).localPosition.x - map.transform.GetChild(6).localPosition.x, 3);
         Assert.Equal(60f, map.transform.GetChild(25).localPosition.z, 3);
         Assert.True(map.transform.GetChild(3).GetComponent<Renderer>().enabled);
-        Assert.Equal(0.08f, map.transform.GetChild(0).localScale.x, 4);
+        Assert.Equal(0.16f, map.transform.GetChild(0).localScale.x, 4);
         Engine.Frame();
         cam.orthographicSize = 80;
         Engine.Frame();
