@@ -92,8 +92,8 @@ public class AdController
 	private void LoadAdRepetition(string tag, string defaultData)
 	{
 		// As for the popup, the stored value is used only if ValidateData accepts it.
-		string data = Repetitions.ValidateData(tag, PlayerPrefs.GetString(tag, defaultData)) ? PlayerPrefs.GetString(tag, defaultData) : defaultData;
-		adRepetitions[tag] = new Repetitions(tag, data);
+		string stored = PlayerPrefs.GetString(tag, defaultData);
+		adRepetitions[tag] = new Repetitions(tag, Repetitions.ValidateData(tag, stored) ? stored : defaultData);
 	}
 
 	public void LoadPopupNoAds()
