@@ -37,10 +37,10 @@ public class ChallengerWeatherCondition
 	public ChallengerWeatherCondition()
 	{
 		ChallengerWeatherCondition.WeatherHours hours;
-		float num = 0f;
-		float num2 = 0f;
+		float windDirection = 0f;
+		float wind = 0f;
 		ChallengerWeatherCondition.WeatherState ws = ChallengerWeatherCondition.WeatherState.NORMAL;
-		int num3 = 0;
+		int weatherTemplate = 0;
 		// The int Range excludes its max, so NIGHT hits on 91..99, 9 percent. A second independent
 		// roll gives DAY about 26 percent, and DAWN takes the remaining 65.
 		if (UnityEngine.Random.Range(0, 100) > 90)
@@ -57,20 +57,20 @@ public class ChallengerWeatherCondition
 		}
 		// Each later roll overwrites the earlier one, so the rarest band wins: 5..9, 10..14 or
 		// 15..24. Wind direction stays 0.
-		num2 = 0f;
+		wind = 0f;
 		if (UnityEngine.Random.Range(0, 500) > 400)
 		{
-			num2 = (float)UnityEngine.Random.Range(5, 10);
+			wind = UnityEngine.Random.Range(5, 10);
 		}
 		if (UnityEngine.Random.Range(0, 1000) > 900)
 		{
-			num2 = (float)UnityEngine.Random.Range(10, 15);
+			wind = UnityEngine.Random.Range(10, 15);
 		}
 		if (UnityEngine.Random.Range(0, 4000) > 3900)
 		{
-			num2 = (float)UnityEngine.Random.Range(15, 25);
+			wind = UnityEngine.Random.Range(15, 25);
 		}
-		num3 = 0;
+		weatherTemplate = 0;
 		// Later rolls override earlier ones, so the order sets the final odds. CLOUDS, at 40
 		// percent, beats everything, and SNOW survives only if all four later rolls miss.
 		ws = ChallengerWeatherCondition.WeatherState.NORMAL;
@@ -97,9 +97,9 @@ public class ChallengerWeatherCondition
 		// Only RAIN can get template 1 or 2, on 99 of 1000 values.
 		if (ws == ChallengerWeatherCondition.WeatherState.RAIN && UnityEngine.Random.Range(0, 1000) > 900)
 		{
-			num3 = UnityEngine.Random.Range(0, 2) + 1;
+			weatherTemplate = UnityEngine.Random.Range(0, 2) + 1;
 		}
-		this.init(hours, num2, num, ws, num3);
+		this.init(hours, wind, windDirection, ws, weatherTemplate);
 	}
 
 	/// <summary>
@@ -220,23 +220,23 @@ public class ChallengerWeatherCondition
 		ChallengerWeatherCondition.WeatherHours hours;
 		// The setting is scaled by 20 and truncated: the default 0.2 gives 4, and 0.37 gives 7.
 		// Direction is random on each call.
-		float num = (float)((int)(PlayerPrefs.GetFloat("weatherwind", 0.2f) * 20f));
-		float wD = UnityEngine.Random.Range(0f, 360f);
-		float @float = PlayerPrefs.GetFloat("weatherclouds", 0.3f);
+		float wind = (int)(PlayerPrefs.GetFloat("weatherwind", 0.2f) * 20f);
+		float windDirection = UnityEngine.Random.Range(0f, 360f);
+		float clouds = PlayerPrefs.GetFloat("weatherclouds", 0.3f);
 		// Fog is tripled, so fog of 1.5 or more means a setting of at least 0.5.
-		float num2 = PlayerPrefs.GetFloat("weatherfog", 0.1f) * 3f;
-		bool flag;
-		if (@float >= 0.8f)
+		float fog = PlayerPrefs.GetFloat("weatherfog", 0.1f) * 3f;
+		bool rain;
+		if (clouds >= 0.8f)
 		{
-			flag = true;
+			rain = true;
 		}
-		else if (@float >= 0.7f && @float < 0.8f)
+		else if (clouds >= 0.7f && clouds < 0.8f)
 		{
-			flag = true;
+			rain = true;
 		}
 		else
 		{
-			flag = false;
+			rain = false;
 		}
 		// Any value other than "dawn" or "night" falls back to DAY.
 		if (PlayerPrefs.GetString("weathertime", "day") == "dawn")
@@ -254,23 +254,23 @@ public class ChallengerWeatherCondition
 		ChallengerWeatherCondition.WeatherState ws = ChallengerWeatherCondition.WeatherState.NORMAL;
 		// Rain from clouds of 0.7 or more takes precedence over fog. SNOW and LIGHTCLOUDS never
 		// come from settings.
-		if (flag)
+		if (rain)
 		{
 			ws = ChallengerWeatherCondition.WeatherState.RAIN;
 		}
-		else if (num2 >= 1.5f && @float > 0.5f)
+		else if (fog >= 1.5f && clouds > 0.5f)
 		{
 			ws = ChallengerWeatherCondition.WeatherState.CLOUDSANDFOG;
 		}
-		else if (num2 >= 1.5f)
+		else if (fog >= 1.5f)
 		{
 			ws = ChallengerWeatherCondition.WeatherState.FOG;
 		}
-		else if (@float > 0.5f)
+		else if (clouds > 0.5f)
 		{
 			ws = ChallengerWeatherCondition.WeatherState.CLOUDS;
 		}
-		return new ChallengerWeatherCondition(hours, num, wD, ws, 0);
+		return new ChallengerWeatherCondition(hours, wind, windDirection, ws, 0);
 	}
 
 	public enum WeatherHours
