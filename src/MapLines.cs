@@ -30,34 +30,33 @@ public class MapLines : MonoBehaviour
 		for (int i = -6; i < 7; i++)
 		{
 			// Positions are set only here, and Update rescales lines without moving them.
-			GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load(string.Format("Scene/{0}", this.ResourceName)), base.transform.position + new Vector3(0.125f * (float)i * this.RefCamera.orthographicSize * 2f, 0f, 0f), Quaternion.identity) as GameObject;
-			gameObject.transform.parent = base.transform;
+			GameObject line = UnityEngine.Object.Instantiate(Resources.Load(string.Format("Scene/{0}", this.ResourceName)), base.transform.position + new Vector3(0.125f * i * this.RefCamera.orthographicSize * 2f, 0f, 0f), Quaternion.identity) as GameObject;
+			line.transform.parent = base.transform;
 			// Thickness is LineWidth screen pixels converted to world units via 2 * size / screen
 			// pixels.
-			gameObject.transform.localScale = new Vector3(1f / (float)Screen.height * this.RefCamera.orthographicSize * 2f * this.LineWidth, this.RefCamera.orthographicSize * 3f, 1f);
-			gameObject.transform.localEulerAngles = Vector3.zero;
-			gameObject.renderer.enabled = true;
-			this.hLines.Add(gameObject.transform);
+			line.transform.localScale = new Vector3(1f / Screen.height * this.RefCamera.orthographicSize * 2f * this.LineWidth, this.RefCamera.orthographicSize * 3f, 1f);
+			line.transform.localEulerAngles = Vector3.zero;
+			line.renderer.enabled = true;
+			this.hLines.Add(line.transform);
 		}
 		this.vLines = new List<Transform>();
 		for (int j = -6; j < 7; j++)
 		{
-			GameObject gameObject2 = UnityEngine.Object.Instantiate(Resources.Load(string.Format("Scene/{0}", this.ResourceName)), base.transform.position + new Vector3(0f, 0f, 0.125f * (float)j * this.RefCamera.orthographicSize * 2f), Quaternion.identity) as GameObject;
-			gameObject2.transform.parent = base.transform;
-			gameObject2.transform.localScale = new Vector3(this.RefCamera.orthographicSize * 3f, 1f / (float)Screen.height * this.RefCamera.orthographicSize * 2f * this.LineWidth, 1f);
-			gameObject2.transform.localEulerAngles = Vector3.zero;
-			gameObject2.renderer.enabled = true;
-			this.vLines.Add(gameObject2.transform);
+			GameObject line = UnityEngine.Object.Instantiate(Resources.Load(string.Format("Scene/{0}", this.ResourceName)), base.transform.position + new Vector3(0f, 0f, 0.125f * j * this.RefCamera.orthographicSize * 2f), Quaternion.identity) as GameObject;
+			line.transform.parent = base.transform;
+			line.transform.localScale = new Vector3(this.RefCamera.orthographicSize * 3f, 1f / Screen.height * this.RefCamera.orthographicSize * 2f * this.LineWidth, 1f);
+			line.transform.localEulerAngles = Vector3.zero;
+			line.renderer.enabled = true;
+			this.vLines.Add(line.transform);
 		}
 	}
 
 	private void OnDisable()
 	{
 		// Destroys every child, not only lines. OnEnable starts fresh lists.
-		foreach (object obj in base.transform)
+		foreach (Transform child in base.transform)
 		{
-			Transform transform = (Transform)obj;
-			UnityEngine.Object.Destroy(transform.gameObject);
+			UnityEngine.Object.Destroy(child.gameObject);
 		}
 	}
 
@@ -67,13 +66,13 @@ public class MapLines : MonoBehaviour
 		if (this.RefCamera.orthographicSize != this.lastOrthographicSize)
 		{
 			this.lastOrthographicSize = this.RefCamera.orthographicSize;
-			foreach (Transform transform in this.hLines)
+			foreach (Transform line in this.hLines)
 			{
-				transform.transform.localScale = new Vector3(1f / (float)Screen.height * this.RefCamera.orthographicSize * this.LineWidth * 2f, this.RefCamera.orthographicSize * 3f, 1f);
+				line.localScale = new Vector3(1f / Screen.height * this.RefCamera.orthographicSize * this.LineWidth * 2f, this.RefCamera.orthographicSize * 3f, 1f);
 			}
-			foreach (Transform transform2 in this.vLines)
+			foreach (Transform line in this.vLines)
 			{
-				transform2.transform.localScale = new Vector3(this.RefCamera.orthographicSize * 3f, 1f / (float)Screen.height * this.RefCamera.orthographicSize * this.LineWidth * 2f, 1f);
+				line.localScale = new Vector3(this.RefCamera.orthographicSize * 3f, 1f / Screen.height * this.RefCamera.orthographicSize * this.LineWidth * 2f, 1f);
 			}
 		}
 	}
