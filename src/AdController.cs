@@ -49,7 +49,7 @@ public class AdController
 
 	private System.Func<bool> showInterstitialCallback;
 
-	private string lastTag = "menu_firsttime";
+	private string lastTag = MENU_FIRSTTIME;
 
 	private System.Action onContinueCallback;
 
@@ -99,7 +99,7 @@ public class AdController
 	public void LoadPopupNoAds()
 	{
 		// The stored value is used only if ValidateData accepts it; otherwise the default applies.
-		string popupRep = Repetitions.ValidateData(POPUPNOAD, PlayerPrefs.GetString(POPUPNOAD, "0:-1")) ? PlayerPrefs.GetString(POPUPNOAD, "0:-1") : "0:-1";
+		string popupRep = Repetitions.ValidateData(POPUPNOAD, PlayerPrefs.GetString(POPUPNOAD, DEFAULT_POPUPNOAD_REPETITIONS)) ? PlayerPrefs.GetString(POPUPNOAD, DEFAULT_POPUPNOAD_REPETITIONS) : DEFAULT_POPUPNOAD_REPETITIONS;
 		this.popupNoAdsRepetitions = new Repetitions(POPUPNOAD, popupRep);
 	}
 
@@ -118,7 +118,7 @@ public class AdController
 		this.onContinueCallback = onContinueCallback;
 		if (Master.Ads && this.adRepetitions != null && this.adRepetitions.ContainsKey(tag) && this.adRepetitions[tag].CanRepeat())
 		{
-			Debug.LogFormat("INTRO - Ad for tag {0} can be shown", new object[1] { tag });
+			Debug.LogFormat("INTRO - Ad for tag {0} can be shown", tag);
 			// A true result means an ad is on screen; continuation is then left to the ad's "hide"
 			// or "failed" event.
 			if (this.showInterstitialCallback())
@@ -126,7 +126,7 @@ public class AdController
 				return;
 			}
 		}
-		Debug.LogFormat("INTRO - Ad for tag {0} can't be shawn", new object[1] { tag });
+		Debug.LogFormat("INTRO - Ad for tag {0} can't be shawn", tag);
 		// Reached when no ad is shown; continuation runs here and is cleared so it fires at most
 		// once.
 		if (this.onContinueCallback != null)
@@ -138,16 +138,16 @@ public class AdController
 
 	private void AdEventChangeCallback(string adState, string unused)
 	{
-		Debug.LogFormat("INTRO - State of Ad for tag {0}: {1}", new object[2] { this.lastTag, adState });
+		Debug.LogFormat("INTRO - State of Ad for tag {0}: {1}", this.lastTag, adState);
 		if (adState.Equals("show"))
 		{
-			Debug.LogFormat("INTRO - Show ad for tag {0}", new object[1] { this.lastTag });
+			Debug.LogFormat("INTRO - Show ad for tag {0}", this.lastTag);
 			RAnalytics.DesignEvents("AD", this.lastTag, "Displayed");
 			this.adRepetitions[this.lastTag].IncreaseRepetition();
 		}
 		if (adState.Equals("hide"))
 		{
-			Debug.LogFormat("INTRO - Hide ad for tag {0}", new object[1] { this.lastTag });
+			Debug.LogFormat("INTRO - Hide ad for tag {0}", this.lastTag);
 			// While the popup may still repeat, it replaces the continuation; play resumes only if
 			// the player cancels it.
 			if (this.popupNoAdsRepetitions != null && this.popupNoAdsRepetitions.CanRepeat())
@@ -163,7 +163,7 @@ public class AdController
 		}
 		if (adState.Equals("failed"))
 		{
-			Debug.LogWarningFormat("INTRO - Unavailable ad for tag {0}", new object[1] { this.lastTag });
+			Debug.LogWarningFormat("INTRO - Unavailable ad for tag {0}", this.lastTag);
 			RAnalytics.DesignEvents("AD", this.lastTag, "Error");
 			if (this.onContinueCallback != null)
 			{
