@@ -18,10 +18,10 @@ public class ExplosionRandomTime : ReplayObject
 		{
 			Level.ActiveLevel.ActiveAircraft.Collisione(string.Empty);
 		}
-		ParticleEmitter[] componentsInChildren = base.GetComponentsInChildren<ParticleEmitter>();
-		for (int i = 0; i < componentsInChildren.Length; i++)
+		ParticleEmitter[] emitters = base.GetComponentsInChildren<ParticleEmitter>();
+		for (int i = 0; i < emitters.Length; i++)
 		{
-			componentsInChildren[i].Emit();
+			emitters[i].Emit();
 		}
 		// In a replay, eruptions come only from recorded frames, so no new one is scheduled.
 		if (!Master.Replay)
@@ -66,10 +66,10 @@ public class ExplosionRandomTime : ReplayObject
 			this.didfailure = true;
 			Level.ActiveLevel.ActiveAircraft.FuelLeft = -1f;
 			// Fuel gauges are refreshed at once so they show the drained tank immediately.
-			GUIFuel[] componentsInChildren = Level.ActiveLevel.Gui.GetComponentsInChildren<GUIFuel>();
-			for (int i = 0; i < componentsInChildren.Length; i++)
+			GUIFuel[] gauges = Level.ActiveLevel.Gui.GetComponentsInChildren<GUIFuel>();
+			for (int i = 0; i < gauges.Length; i++)
 			{
-				componentsInChildren[i].UpdateImmediate();
+				gauges[i].UpdateImmediate();
 			}
 			Level.ActiveLevel.GUIMessage.DisplayMessage(Localization.Get("msg_vulcanofailure"), 8f);
 			Level.ActiveLevel.Gui.GetComponentInChildren<AudioRadio>().AddAudioMessage("failure");
