@@ -11,15 +11,15 @@ public class Level1_Mission05 : Level_Mission
 		base.Awake();
 		// The takeoff start position and heading come from the TakeoffTag under ARP1, so the scene
 		// must contain both.
-		GameObject gameObject = Level.FindGO(GameObject.Find("ARP1"), "TakeoffTag");
+		GameObject takeoffTag = Level.FindGO(GameObject.Find("ARP1"), "TakeoffTag");
 		LevelStep_TakeOff levelStep_TakeOff = new LevelStep_TakeOff();
 		levelStep_TakeOff.TargetName = "PRT";
 		levelStep_TakeOff.TargetGO = GameObject.Find("PRT");
 		levelStep_TakeOff.MessageBriefing = Localization.Get("msg_takeoffairbase");
 		levelStep_TakeOff.Message = TextMessageEntity.CreateLocalized("msg_clearedtakeoff");
-		levelStep_TakeOff.StartPosition = gameObject.transform.position;
+		levelStep_TakeOff.StartPosition = takeoffTag.transform.position;
 		// Only the yaw of the tag is used; its pitch and roll are ignored.
-		levelStep_TakeOff.StartAngle = gameObject.transform.eulerAngles.y;
+		levelStep_TakeOff.StartAngle = takeoffTag.transform.eulerAngles.y;
 		levelStep_TakeOff.AudioClipName = "takeoffairbase";
 		levelStep_TakeOff.Distance = 1000f;
 		Steps.Add(levelStep_TakeOff);

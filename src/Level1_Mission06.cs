@@ -23,14 +23,14 @@ public class Level1_Mission06 : Level_Mission
 		base.Awake();
 		// Puts F182 at fixed world coordinates (no parent) before any step is built.
 		F182.GetComponent<TrajectoryControllerAircraft>().SetPosition(null, new Vector3(1287f, 156.7f, 14959f), new Vector3(0f, 180f, 0f));
-		GameObject gameObject = Level.FindGO(GameObject.Find("ARP1"), "TakeoffTag");
+		GameObject takeoffTag = Level.FindGO(GameObject.Find("ARP1"), "TakeoffTag");
 		LevelStep_TakeOff levelStep_TakeOff = new LevelStep_TakeOff();
 		levelStep_TakeOff.TargetName = "RED2";
 		levelStep_TakeOff.TargetGO = GameObject.Find("F182");
 		levelStep_TakeOff.MessageBriefing = Localization.Get("msg_takeoffairbase");
 		levelStep_TakeOff.Message = TextMessageEntity.CreateLocalized("msg_clearedtakeoff");
-		levelStep_TakeOff.StartPosition = gameObject.transform.position;
-		levelStep_TakeOff.StartAngle = gameObject.transform.eulerAngles.y;
+		levelStep_TakeOff.StartPosition = takeoffTag.transform.position;
+		levelStep_TakeOff.StartAngle = takeoffTag.transform.eulerAngles.y;
 		levelStep_TakeOff.Distance = 1000f;
 		Steps.Add(levelStep_TakeOff);
 		LevelStep_Follow levelStep_Follow = new LevelStep_Follow();

@@ -12,14 +12,14 @@ public class Level2_Mission02 : Level_Mission
 		base.Awake();
 		// F182 is placed at fixed world coordinates with 180° yaw, with no parent transform.
 		F182.GetComponent<TrajectoryControllerAircraft>().SetPosition(null, new Vector3(-3890.643f, 96.1f, 18914f), new Vector3(0f, 180f, 0f));
-		GameObject gameObject = Level.FindGO(GameObject.Find("ARP1"), "TakeoffTag");
+		GameObject takeoffTag = Level.FindGO(GameObject.Find("ARP1"), "TakeoffTag");
 		LevelStep_TakeOff levelStep_TakeOff = new LevelStep_TakeOff();
 		levelStep_TakeOff.TargetName = "RED2";
 		levelStep_TakeOff.TargetGO = GameObject.Find("F182");
 		levelStep_TakeOff.MessageBriefing = Localization.Get("msg_takeoffairbase");
 		levelStep_TakeOff.Message = TextMessageEntity.CreateLocalized("msg_level2mission02_01");
-		levelStep_TakeOff.StartPosition = gameObject.transform.position;
-		levelStep_TakeOff.StartAngle = gameObject.transform.eulerAngles.y;
+		levelStep_TakeOff.StartPosition = takeoffTag.transform.position;
+		levelStep_TakeOff.StartAngle = takeoffTag.transform.eulerAngles.y;
 		levelStep_TakeOff.Distance = 1000f;
 		Steps.Add(levelStep_TakeOff);
 		// Steps[Steps.Count - 1] below always refers to this follow step until the next Add.

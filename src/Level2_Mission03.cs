@@ -11,14 +11,14 @@ public class Level2_Mission03 : Level_Mission
 		base.Awake();
 		// The takeoff tag is looked up under ARP2, not ARP1, so the player starts at the second
 		// airbase.
-		GameObject gameObject = Level.FindGO(GameObject.Find("ARP2"), "TakeoffTag");
+		GameObject takeoffTag = Level.FindGO(GameObject.Find("ARP2"), "TakeoffTag");
 		LevelStep_TakeOff levelStep_TakeOff = new LevelStep_TakeOff();
 		levelStep_TakeOff.TargetName = "ARP2";
 		levelStep_TakeOff.TargetGO = GameObject.Find("ARP2");
 		levelStep_TakeOff.MessageBriefing = Localization.Get("msg_takeoffairbase");
 		levelStep_TakeOff.Message = TextMessageEntity.CreateLocalized("msg_takeoffairbase");
-		levelStep_TakeOff.StartPosition = gameObject.transform.position;
-		levelStep_TakeOff.StartAngle = gameObject.transform.eulerAngles.y;
+		levelStep_TakeOff.StartPosition = takeoffTag.transform.position;
+		levelStep_TakeOff.StartAngle = takeoffTag.transform.eulerAngles.y;
 		levelStep_TakeOff.AudioClipName = "takeoffairbase";
 		levelStep_TakeOff.Distance = 1000f;
 		Steps.Add(levelStep_TakeOff);

@@ -11,15 +11,15 @@ public class Level2_Mission05 : Level_Mission
 		base.Awake();
 		// The tag is searched under base.gameObject, so the mission object itself must carry a
 		// TakeoffTag child.
-		GameObject gameObject = Level.FindGO(base.gameObject, "TakeoffTag");
+		GameObject takeoffTag = Level.FindGO(base.gameObject, "TakeoffTag");
 		LevelStep_TakeOff levelStep_TakeOff = new LevelStep_TakeOff();
 		levelStep_TakeOff.TargetName = string.Empty;
 		// The target is the tag object, with an empty label.
-		levelStep_TakeOff.TargetGO = gameObject;
+		levelStep_TakeOff.TargetGO = takeoffTag;
 		levelStep_TakeOff.MessageBriefing = Localization.Get("msg_level2mission05_01");
 		levelStep_TakeOff.Message = TextMessageEntity.CreateLocalized("msg_level2mission05_01");
-		levelStep_TakeOff.StartPosition = gameObject.transform.position;
-		levelStep_TakeOff.StartAngle = gameObject.transform.eulerAngles.y;
+		levelStep_TakeOff.StartPosition = takeoffTag.transform.position;
+		levelStep_TakeOff.StartAngle = takeoffTag.transform.eulerAngles.y;
 		levelStep_TakeOff.AudioClipName = "takeoffairbase";
 		levelStep_TakeOff.Distance = 1000f;
 		Steps.Add(levelStep_TakeOff);

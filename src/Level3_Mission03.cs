@@ -8,14 +8,14 @@ public class Level3_Mission03 : Level_Mission
 	protected override void Awake()
 	{
 		base.Awake();
-		GameObject gameObject = Level.FindGO(GameObject.Find("ARP2"), "TakeoffTag");
+		GameObject takeoffTag = Level.FindGO(GameObject.Find("ARP2"), "TakeoffTag");
 		LevelStep_TakeOff levelStep_TakeOff = new LevelStep_TakeOff();
 		levelStep_TakeOff.TargetName = "ARP2";
 		levelStep_TakeOff.TargetGO = GameObject.Find("ARP2");
 		levelStep_TakeOff.MessageBriefing = Localization.Get("msg_takeoffairbase");
 		levelStep_TakeOff.Message = TextMessageEntity.CreateLocalized("msg_level3mission03_01");
-		levelStep_TakeOff.StartPosition = gameObject.transform.position;
-		levelStep_TakeOff.StartAngle = gameObject.transform.eulerAngles.y;
+		levelStep_TakeOff.StartPosition = takeoffTag.transform.position;
+		levelStep_TakeOff.StartAngle = takeoffTag.transform.eulerAngles.y;
 		// No AudioClipName is set, so this takeoff plays no clip of its own.
 		levelStep_TakeOff.Distance = 1000f;
 		Steps.Add(levelStep_TakeOff);

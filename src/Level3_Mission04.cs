@@ -9,15 +9,15 @@ public class Level3_Mission04 : Level_Mission
 	protected override void Awake()
 	{
 		base.Awake();
-		GameObject gameObject = Level.FindGO(GameObject.Find("ARP1"), "TakeoffTag");
+		GameObject takeoffTag = Level.FindGO(GameObject.Find("ARP1"), "TakeoffTag");
 		LevelStep_TakeOff levelStep_TakeOff = new LevelStep_TakeOff();
 		levelStep_TakeOff.TargetName = "ARP1";
 		levelStep_TakeOff.TargetGO = GameObject.Find("ARP1");
 		levelStep_TakeOff.MessageBriefing = Localization.Get("msg_takeoffairbase");
 		// This uses msg_takeoff, unlike the other runway takeoffs.
 		levelStep_TakeOff.Message = TextMessageEntity.CreateLocalized("msg_takeoff");
-		levelStep_TakeOff.StartPosition = gameObject.transform.position;
-		levelStep_TakeOff.StartAngle = gameObject.transform.eulerAngles.y;
+		levelStep_TakeOff.StartPosition = takeoffTag.transform.position;
+		levelStep_TakeOff.StartAngle = takeoffTag.transform.eulerAngles.y;
 		levelStep_TakeOff.AudioClipName = "takeoffairbase";
 		levelStep_TakeOff.Distance = 1000f;
 		Steps.Add(levelStep_TakeOff);

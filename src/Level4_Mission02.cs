@@ -22,15 +22,15 @@ public class Level4_Mission02 : Level_Mission
 		base.Awake();
 		// ARP1 needs a child tagged TakeoffTag, because the start position and heading are read
 		// from its transform.
-		GameObject gameObject = Level.FindGO(GameObject.Find("ARP1"), "TakeoffTag");
+		GameObject takeoffTag = Level.FindGO(GameObject.Find("ARP1"), "TakeoffTag");
 		LevelStep_TakeOff item = new LevelStep_TakeOff
 		{
 			TargetName = "ARP1",
 			TargetGO = GameObject.Find("ARP1"),
 			MessageBriefing = Localization.Get("msg_takeoffairbase"),
 			Message = TextMessageEntity.CreateLocalized("msg_level4mission02_01"),
-			StartPosition = gameObject.transform.position,
-			StartAngle = gameObject.transform.eulerAngles.y,
+			StartPosition = takeoffTag.transform.position,
+			StartAngle = takeoffTag.transform.eulerAngles.y,
 			AudioClipName = "takeoffairbase",
 			Distance = 1000f
 		};

@@ -21,15 +21,15 @@ public class Level4_Mission05 : Level_Mission
 		base.Awake();
 		// The start pose comes from the TakeoffTag under "Street", while the step's target is HAN.
 		// Street must have that child.
-		GameObject gameObject = Level.FindGO(GameObject.Find("Street"), "TakeoffTag");
+		GameObject takeoffTag = Level.FindGO(GameObject.Find("Street"), "TakeoffTag");
 		LevelStep_TakeOff item = new LevelStep_TakeOff
 		{
 			TargetName = "HAN",
 			TargetGO = GameObject.Find("HAN"),
 			MessageBriefing = Localization.Get("msg_level4mission05_01"),
 			Message = TextMessageEntity.CreateLocalized("msg_level4mission05_01"),
-			StartPosition = gameObject.transform.position,
-			StartAngle = gameObject.transform.eulerAngles.y,
+			StartPosition = takeoffTag.transform.position,
+			StartAngle = takeoffTag.transform.eulerAngles.y,
 			Distance = 1000f,
 			AudioClipName = "takeoffairbase"
 		};

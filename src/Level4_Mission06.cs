@@ -17,15 +17,15 @@ public class Level4_Mission06 : Level_Mission
 		base.Awake();
 		// With a null parent, F182 is placed at these world coordinates with a yaw of 154.5544.
 		this.F182.GetComponent<TrajectoryControllerAircraft>().SetPosition(null, new Vector3(-21505.32f, 135.1208f, 13005.2f), new Vector3(0f, 154.5544f, 0f));
-		GameObject gameObject = Level.FindGO(GameObject.Find("ARP1"), "TakeoffTag");
+		GameObject takeoffTag = Level.FindGO(GameObject.Find("ARP1"), "TakeoffTag");
 		LevelStep_TakeOff item = new LevelStep_TakeOff
 		{
 			TargetName = "RED2",
 			TargetGO = GameObject.Find("F182"),
 			MessageBriefing = Localization.Get("msg_takeoffairbase"),
 			Message = TextMessageEntity.CreateLocalized("msg_level4mission06_01"),
-			StartPosition = gameObject.transform.position,
-			StartAngle = gameObject.transform.eulerAngles.y,
+			StartPosition = takeoffTag.transform.position,
+			StartAngle = takeoffTag.transform.eulerAngles.y,
 			Distance = 1000f
 		};
 		this.Steps.Add(item);

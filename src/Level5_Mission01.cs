@@ -11,15 +11,15 @@ public class Level5_Mission01 : Level_Mission
 		base.Awake();
 		// ARP1 must have a TakeoffTag child, because its position and heading become the takeoff
 		// start pose.
-		GameObject gameObject = Level.FindGO(GameObject.Find("ARP1"), "TakeoffTag");
+		GameObject takeoffTag = Level.FindGO(GameObject.Find("ARP1"), "TakeoffTag");
 		LevelStep_TakeOff item = new LevelStep_TakeOff
 		{
 			TargetName = "ARP1",
 			TargetGO = GameObject.Find("ARP1"),
 			MessageBriefing = Localization.Get("msg_takeoffairbase"),
 			Message = TextMessageEntity.CreateLocalized("msg_takeoffairbase"),
-			StartPosition = gameObject.transform.position,
-			StartAngle = gameObject.transform.eulerAngles.y,
+			StartPosition = takeoffTag.transform.position,
+			StartAngle = takeoffTag.transform.eulerAngles.y,
 			Distance = 1000f,
 			AudioClipName = "takeoffairbase"
 		};
