@@ -66,10 +66,9 @@ public class Level1_Mission06 : Level_Mission
 			// Sets the briefing that Awake left unset on the landing step.
 			scarlnd.MessageBriefing = Localization.Get("msg_level1mission06_01");
 			// Refreshes the gauges at once so the changed fuel shows straight away.
-			GUIFuel[] componentsInChildren = Gui.GetComponentsInChildren<GUIFuel>();
-			foreach (GUIFuel gUIFuel in componentsInChildren)
+			foreach (GUIFuel gauge in Gui.GetComponentsInChildren<GUIFuel>())
 			{
-				gUIFuel.UpdateImmediate();
+				gauge.UpdateImmediate();
 			}
 			Gui.GetComponentInChildren<AudioRadio>().AddAudioMessage("failure");
 		}

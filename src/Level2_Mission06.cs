@@ -52,10 +52,9 @@ public class Level2_Mission06 : Level_Mission
 		// InitialFuel must not be zero.
 		StateManager.ActiveStateManager.FuelLeft = ActiveAircraft.FuelLeft / ActiveAircraft.InitialFuel;
 		// Refreshes the gauges at once so the reduced fuel shows straight away.
-		GUIFuel[] componentsInChildren = Gui.GetComponentsInChildren<GUIFuel>();
-		foreach (GUIFuel gUIFuel in componentsInChildren)
+		foreach (GUIFuel gauge in Gui.GetComponentsInChildren<GUIFuel>())
 		{
-			gUIFuel.UpdateImmediate();
+			gauge.UpdateImmediate();
 		}
 	}
 }

@@ -60,10 +60,10 @@ public class Level5_Mission03 : Level_Mission
 	{
 		Level.ActiveLevel.ActiveAircraft.FuelLeft = 2500f;
 		StateManager.ActiveStateManager.FuelLeft = ActiveAircraft.FuelLeft / ActiveAircraft.InitialFuel;
-		GUIFuel[] componentsInChildren = base.Gui.GetComponentsInChildren<GUIFuel>();
-		for (int i = 0; i < componentsInChildren.Length; i++)
+		GUIFuel[] gauges = base.Gui.GetComponentsInChildren<GUIFuel>();
+		for (int i = 0; i < gauges.Length; i++)
 		{
-			componentsInChildren[i].UpdateImmediate();
+			gauges[i].UpdateImmediate();
 		}
 	}
 
