@@ -85,12 +85,12 @@ public class Level4_Mission06 : Level_Mission
 			ControlPanelManager.instance.HUD.SetActive(false);
 			ControlPanelManager.instance.HUDNumbers.SetActive(false);
 			ControlPanelManager.instance.HUDLevels.SetActive(false);
-			Transform transform = Master.FindInChildrens(this.Cockpit.transform, "cockpit");
-			Master.FindInChildrens(transform, "cockpitlight").gameObject.SetActive(false);
-			Master.FindInChildrens(transform, "hud").gameObject.SetActive(false);
-			Master.FindInChildrens(transform, "iflols").gameObject.SetActive(false);
-			Master.FindInChildrens(transform, "radar").gameObject.SetActive(false);
-			Master.FindInChildrens(transform, "Stall").gameObject.SetActive(false);
+			Transform cockpit = Master.FindInChildrens(this.Cockpit.transform, "cockpit");
+			Master.FindInChildrens(cockpit, "cockpitlight").gameObject.SetActive(false);
+			Master.FindInChildrens(cockpit, "hud").gameObject.SetActive(false);
+			Master.FindInChildrens(cockpit, "iflols").gameObject.SetActive(false);
+			Master.FindInChildrens(cockpit, "radar").gameObject.SetActive(false);
+			Master.FindInChildrens(cockpit, "Stall").gameObject.SetActive(false);
 			Master.FindInChildrens(ControlPanelManager.instance.transform, "RadarButton").gameObject.SetActive(false);
 		}
 	}
