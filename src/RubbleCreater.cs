@@ -23,7 +23,7 @@ public class RubbleCreater : MonoBehaviour
 		}
 		for (int i = 0; i < count; i++)
 		{
-			Rigidbody rigidbody = UnityEngine.Object.Instantiate<Rigidbody>(this.bits, base.transform.position, base.transform.rotation);
+			Rigidbody bit = UnityEngine.Object.Instantiate<Rigidbody>(this.bits, base.transform.position, base.transform.rotation);
 			// Speeds are in the spawner's local axes and are turned into world space by
 			// TransformDirection.
 			float velX = UnityEngine.Random.Range(-this.vel, this.vel);
@@ -32,11 +32,11 @@ public class RubbleCreater : MonoBehaviour
 			// ranges from -up to up.
 			if (this.useUp)
 			{
-				rigidbody.GetComponent<Rigidbody>().velocity = base.transform.TransformDirection(velX, UnityEngine.Random.Range(this.up / 2f, this.up), velZ);
+				bit.velocity = base.transform.TransformDirection(velX, UnityEngine.Random.Range(this.up / 2f, this.up), velZ);
 			}
 			else
 			{
-				rigidbody.GetComponent<Rigidbody>().velocity = base.transform.TransformDirection(velX, UnityEngine.Random.Range(-this.up, this.up), velZ);
+				bit.velocity = base.transform.TransformDirection(velX, UnityEngine.Random.Range(-this.up, this.up), velZ);
 			}
 		}
 	}
