@@ -58,11 +58,11 @@ public class SocialStartup : MonoBehaviour
         {
             ids[i] = leaderboard.scores[i].userID;
         }
-        Social.LoadUsers(ids, (IUserProfile[] result1) =>
+        Social.LoadUsers(ids, (IUserProfile[] profiles) =>
         {
             // Rebuilt on every load. Add throws if two profiles share an id.
             users = new Dictionary<string, IUserProfile>();
-            foreach (IUserProfile profile in result1)
+            foreach (IUserProfile profile in profiles)
             {
                 users.Add(profile.id, profile);
             }
