@@ -19,14 +19,14 @@ public class Level4_Mission01 : Level_Mission
 		this.Steps[this.Steps.Count - 1].Message = TextMessageEntity.CreateLocalized("msg_clearedtakeoff");
 		this.Steps[this.Steps.Count - 1].AudioClipName = "takeoffcarrier";
 		// The step tracks the object found by the name "F182" but shows the label "E767".
-		LevelStep_FlyTo item = new LevelStep_FlyTo();
-		item.TargetGO = GameObject.Find("F182");
-		item.TargetName = "E767";
-		item.MessageBriefing = Localization.Get("msg_level4mission01_01");
-		item.Message = TextMessageEntity.CreateLocalized("msg_level4mission01_01");
-		item.Distance = 3000f;
-		item.AudioClipName = "flytotarget";
-		this.Steps.Add(item);
+		LevelStep_FlyTo levelStep_FlyTo = new LevelStep_FlyTo();
+		levelStep_FlyTo.TargetGO = GameObject.Find("F182");
+		levelStep_FlyTo.TargetName = "E767";
+		levelStep_FlyTo.MessageBriefing = Localization.Get("msg_level4mission01_01");
+		levelStep_FlyTo.Message = TextMessageEntity.CreateLocalized("msg_level4mission01_01");
+		levelStep_FlyTo.Distance = 3000f;
+		levelStep_FlyTo.AudioClipName = "flytotarget";
+		this.Steps.Add(levelStep_FlyTo);
 		// This is index 2. Its Distance of 3000 matches the approach step before it.
 		this.Steps.Add(new LevelStep_Follow());
 		this.Steps[this.Steps.Count - 1].TargetGO = GameObject.Find("F182");
@@ -34,13 +34,13 @@ public class Level4_Mission01 : Level_Mission
 		this.Steps[this.Steps.Count - 1].MessageBriefing = Localization.Get("msg_level4mission01_02");
 		this.Steps[this.Steps.Count - 1].Message = TextMessageEntity.CreateLocalized("msg_level4mission01_02");
 		this.Steps[this.Steps.Count - 1].Distance = 3000f;
-		LevelStep_FlyTo item2 = new LevelStep_FlyTo();
-		item2.TargetGO = GameObject.Find("ARP2");
-		item2.TargetName = "ARP2";
-		item2.Message = TextMessageEntity.CreateLocalized("msg_flytoairbase");
-		item2.Distance = 5000f;
-		item2.AudioClipName = "flyairbase";
-		this.Steps.Add(item2);
+		LevelStep_FlyTo levelStep_FlyTo2 = new LevelStep_FlyTo();
+		levelStep_FlyTo2.TargetGO = GameObject.Find("ARP2");
+		levelStep_FlyTo2.TargetName = "ARP2";
+		levelStep_FlyTo2.Message = TextMessageEntity.CreateLocalized("msg_flytoairbase");
+		levelStep_FlyTo2.Distance = 5000f;
+		levelStep_FlyTo2.AudioClipName = "flyairbase";
+		this.Steps.Add(levelStep_FlyTo2);
 		this.Steps.Add(new LevelStep_LandingAirbase());
 		this.Steps[this.Steps.Count - 1].TargetGO = GameObject.Find("ARP2");
 		this.Steps[this.Steps.Count - 1].TargetName = "ARP2";

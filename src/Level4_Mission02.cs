@@ -23,7 +23,7 @@ public class Level4_Mission02 : Level_Mission
 		// ARP1 needs a child tagged TakeoffTag, because the start position and heading are read
 		// from its transform.
 		GameObject takeoffTag = Level.FindGO(GameObject.Find("ARP1"), "TakeoffTag");
-		LevelStep_TakeOff item = new LevelStep_TakeOff
+		LevelStep_TakeOff levelStep_TakeOff = new LevelStep_TakeOff
 		{
 			TargetName = "ARP1",
 			TargetGO = GameObject.Find("ARP1"),
@@ -34,8 +34,8 @@ public class Level4_Mission02 : Level_Mission
 			AudioClipName = "takeoffairbase",
 			Distance = 1000f
 		};
-		this.Steps.Add(item);
-		LevelStep_FlyTo item2 = new LevelStep_FlyTo
+		this.Steps.Add(levelStep_TakeOff);
+		LevelStep_FlyTo levelStep_FlyTo = new LevelStep_FlyTo
 		{
 			TargetName = "WP1",
 			TargetGO = GameObject.Find("WP1"),
@@ -43,29 +43,29 @@ public class Level4_Mission02 : Level_Mission
 			Message = TextMessageEntity.CreateLocalized("msg_flytotarget"),
 			AudioClipName = "flytotarget"
 		};
-		this.Steps.Add(item2);
-		LevelStep_Recoinssance item3 = new LevelStep_Recoinssance();
-		item3.TargetName = "SUB";
-		item3.TargetGO = GameObject.Find("SUB");
-		item3.Distance = 1000f;
-		item3.MessageBriefing = Localization.Get("msg_level4mission02_02");
-		item3.Message = TextMessageEntity.CreateLocalized("msg_level4mission02_02");
-		item3.AudioClipName = "approachrecord";
-		this.Steps.Add(item3);
-		LevelStep_FlyTo item4 = new LevelStep_FlyTo();
-		item4.TargetGO = GameObject.Find("Carrier");
-		item4.TargetName = "CAR";
-		item4.Message = TextMessageEntity.CreateLocalized("msg_flytocarrier");
-		item4.Distance = 3000f;
-		item4.AudioClipName = "flycarrier";
-		this.Steps.Add(item4);
-		LevelStep_LandingCarrier item5 = new LevelStep_LandingCarrier();
-		item5.TargetGO = GameObject.Find("Carrier");
-		item5.TargetName = "CAR";
-		item5.MessageBriefing = Localization.Get("msg_landoncarrier");
-		item5.Message = TextMessageEntity.CreateLocalized("msg_clearedland");
-		item5.AudioClipName = "landcarrier";
-		this.Steps.Add(item5);
+		this.Steps.Add(levelStep_FlyTo);
+		LevelStep_Recoinssance levelStep_Recoinssance = new LevelStep_Recoinssance();
+		levelStep_Recoinssance.TargetName = "SUB";
+		levelStep_Recoinssance.TargetGO = GameObject.Find("SUB");
+		levelStep_Recoinssance.Distance = 1000f;
+		levelStep_Recoinssance.MessageBriefing = Localization.Get("msg_level4mission02_02");
+		levelStep_Recoinssance.Message = TextMessageEntity.CreateLocalized("msg_level4mission02_02");
+		levelStep_Recoinssance.AudioClipName = "approachrecord";
+		this.Steps.Add(levelStep_Recoinssance);
+		LevelStep_FlyTo levelStep_FlyTo2 = new LevelStep_FlyTo();
+		levelStep_FlyTo2.TargetGO = GameObject.Find("Carrier");
+		levelStep_FlyTo2.TargetName = "CAR";
+		levelStep_FlyTo2.Message = TextMessageEntity.CreateLocalized("msg_flytocarrier");
+		levelStep_FlyTo2.Distance = 3000f;
+		levelStep_FlyTo2.AudioClipName = "flycarrier";
+		this.Steps.Add(levelStep_FlyTo2);
+		LevelStep_LandingCarrier levelStep_LandingCarrier = new LevelStep_LandingCarrier();
+		levelStep_LandingCarrier.TargetGO = GameObject.Find("Carrier");
+		levelStep_LandingCarrier.TargetName = "CAR";
+		levelStep_LandingCarrier.MessageBriefing = Localization.Get("msg_landoncarrier");
+		levelStep_LandingCarrier.Message = TextMessageEntity.CreateLocalized("msg_clearedland");
+		levelStep_LandingCarrier.AudioClipName = "landcarrier";
+		this.Steps.Add(levelStep_LandingCarrier);
 	}
 
 	public override void SetStep(int StepIndex)

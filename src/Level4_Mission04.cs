@@ -16,19 +16,19 @@ public class Level4_Mission04 : Level_Mission
 		this.Steps[this.Steps.Count - 1].MessageBriefing = Localization.Get("msg_takeoffcarrier");
 		this.Steps[this.Steps.Count - 1].Message = TextMessageEntity.CreateLocalized("msg_clearedtakeoff");
 		this.Steps[this.Steps.Count - 1].AudioClipName = "takeoffcarrier";
-		LevelStep_FlyTo item = new LevelStep_FlyTo();
-		item.TargetName = "HAN";
-		item.TargetGO = GameObject.Find("HAN");
-		item.Distance = 6000f;
-		item.Message = TextMessageEntity.CreateLocalized("msg_flytotarget");
-		item.AudioClipName = "flytotarget";
-		this.Steps.Add(item);
-		LevelStep_LandingHangar item2 = new LevelStep_LandingHangar();
-		item2.TargetGO = GameObject.Find("HAN");
-		item2.TargetName = "HAN";
-		item2.MessageBriefing = Localization.Get("msg_level4mission04_01");
+		LevelStep_FlyTo levelStep_FlyTo = new LevelStep_FlyTo();
+		levelStep_FlyTo.TargetName = "HAN";
+		levelStep_FlyTo.TargetGO = GameObject.Find("HAN");
+		levelStep_FlyTo.Distance = 6000f;
+		levelStep_FlyTo.Message = TextMessageEntity.CreateLocalized("msg_flytotarget");
+		levelStep_FlyTo.AudioClipName = "flytotarget";
+		this.Steps.Add(levelStep_FlyTo);
+		LevelStep_LandingHangar levelStep_LandingHangar = new LevelStep_LandingHangar();
+		levelStep_LandingHangar.TargetGO = GameObject.Find("HAN");
+		levelStep_LandingHangar.TargetName = "HAN";
+		levelStep_LandingHangar.MessageBriefing = Localization.Get("msg_level4mission04_01");
 		// The briefing and the message use the same localisation key.
-		item2.Message = TextMessageEntity.CreateLocalized("msg_level4mission04_01");
-		this.Steps.Add(item2);
+		levelStep_LandingHangar.Message = TextMessageEntity.CreateLocalized("msg_level4mission04_01");
+		this.Steps.Add(levelStep_LandingHangar);
 	}
 }

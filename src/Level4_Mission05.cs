@@ -22,7 +22,7 @@ public class Level4_Mission05 : Level_Mission
 		// The start pose comes from the TakeoffTag under "Street", while the step's target is HAN.
 		// Street must have that child.
 		GameObject takeoffTag = Level.FindGO(GameObject.Find("Street"), "TakeoffTag");
-		LevelStep_TakeOff item = new LevelStep_TakeOff
+		LevelStep_TakeOff levelStep_TakeOff = new LevelStep_TakeOff
 		{
 			TargetName = "HAN",
 			TargetGO = GameObject.Find("HAN"),
@@ -33,21 +33,21 @@ public class Level4_Mission05 : Level_Mission
 			Distance = 1000f,
 			AudioClipName = "takeoffairbase"
 		};
-		this.Steps.Add(item);
-		LevelStep_FlyTo item2 = new LevelStep_FlyTo();
-		item2.TargetGO = GameObject.Find("Carrier");
-		item2.TargetName = "CAR";
-		item2.MessageBriefing = Localization.Get("msg_flytocarrier");
-		item2.Message = TextMessageEntity.CreateLocalized("msg_flytocarrier");
-		item2.Distance = 3000f;
-		item2.AudioClipName = "flycarrier";
-		this.Steps.Add(item2);
-		LevelStep_LandingCarrier item3 = new LevelStep_LandingCarrier();
-		item3.TargetGO = GameObject.Find("Carrier");
-		item3.TargetName = "CAR";
-		item3.MessageBriefing = Localization.Get("msg_landoncarrier");
-		item3.Message = TextMessageEntity.CreateLocalized("msg_clearedland");
-		item3.AudioClipName = "landcarrier";
-		this.Steps.Add(item3);
+		this.Steps.Add(levelStep_TakeOff);
+		LevelStep_FlyTo levelStep_FlyTo = new LevelStep_FlyTo();
+		levelStep_FlyTo.TargetGO = GameObject.Find("Carrier");
+		levelStep_FlyTo.TargetName = "CAR";
+		levelStep_FlyTo.MessageBriefing = Localization.Get("msg_flytocarrier");
+		levelStep_FlyTo.Message = TextMessageEntity.CreateLocalized("msg_flytocarrier");
+		levelStep_FlyTo.Distance = 3000f;
+		levelStep_FlyTo.AudioClipName = "flycarrier";
+		this.Steps.Add(levelStep_FlyTo);
+		LevelStep_LandingCarrier levelStep_LandingCarrier = new LevelStep_LandingCarrier();
+		levelStep_LandingCarrier.TargetGO = GameObject.Find("Carrier");
+		levelStep_LandingCarrier.TargetName = "CAR";
+		levelStep_LandingCarrier.MessageBriefing = Localization.Get("msg_landoncarrier");
+		levelStep_LandingCarrier.Message = TextMessageEntity.CreateLocalized("msg_clearedland");
+		levelStep_LandingCarrier.AudioClipName = "landcarrier";
+		this.Steps.Add(levelStep_LandingCarrier);
 	}
 }

@@ -18,7 +18,7 @@ public class Level4_Mission06 : Level_Mission
 		// With a null parent, F182 is placed at these world coordinates with a yaw of 154.5544.
 		this.F182.GetComponent<TrajectoryControllerAircraft>().SetPosition(null, new Vector3(-21505.32f, 135.1208f, 13005.2f), new Vector3(0f, 154.5544f, 0f));
 		GameObject takeoffTag = Level.FindGO(GameObject.Find("ARP1"), "TakeoffTag");
-		LevelStep_TakeOff item = new LevelStep_TakeOff
+		LevelStep_TakeOff levelStep_TakeOff = new LevelStep_TakeOff
 		{
 			TargetName = "RED2",
 			TargetGO = GameObject.Find("F182"),
@@ -28,7 +28,7 @@ public class Level4_Mission06 : Level_Mission
 			StartAngle = takeoffTag.transform.eulerAngles.y,
 			Distance = 1000f
 		};
-		this.Steps.Add(item);
+		this.Steps.Add(levelStep_TakeOff);
 		this.Steps.Add(new LevelStep_Follow());
 		this.Steps[this.Steps.Count - 1].TargetGO = GameObject.Find("F182");
 		this.Steps[this.Steps.Count - 1].TargetName = "RED2";

@@ -12,7 +12,7 @@ public class Level5_Mission01 : Level_Mission
 		// ARP1 must have a TakeoffTag child, because its position and heading become the takeoff
 		// start pose.
 		GameObject takeoffTag = Level.FindGO(GameObject.Find("ARP1"), "TakeoffTag");
-		LevelStep_TakeOff item = new LevelStep_TakeOff
+		LevelStep_TakeOff levelStep_TakeOff = new LevelStep_TakeOff
 		{
 			TargetName = "ARP1",
 			TargetGO = GameObject.Find("ARP1"),
@@ -23,37 +23,37 @@ public class Level5_Mission01 : Level_Mission
 			Distance = 1000f,
 			AudioClipName = "takeoffairbase"
 		};
-		this.Steps.Add(item);
-		LevelStep_FlyTo item2 = new LevelStep_FlyTo();
-		item2.TargetName = "VLG";
-		item2.TargetGO = GameObject.Find("VLG");
-		item2.Distance = 3000f;
-		item2.Message = TextMessageEntity.CreateLocalized("msg_flytotarget");
-		item2.AudioClipName = "flytotarget";
-		this.Steps.Add(item2);
+		this.Steps.Add(levelStep_TakeOff);
+		LevelStep_FlyTo levelStep_FlyTo = new LevelStep_FlyTo();
+		levelStep_FlyTo.TargetName = "VLG";
+		levelStep_FlyTo.TargetGO = GameObject.Find("VLG");
+		levelStep_FlyTo.Distance = 3000f;
+		levelStep_FlyTo.Message = TextMessageEntity.CreateLocalized("msg_flytotarget");
+		levelStep_FlyTo.AudioClipName = "flytotarget";
+		this.Steps.Add(levelStep_FlyTo);
 		// Targets the same VLG object as the step before. The recording distance is 2000, smaller
 		// than the 3000 used for the approach.
-		LevelStep_Recoinssance item3 = new LevelStep_Recoinssance();
-		item3.TargetName = "VLG";
-		item3.TargetGO = GameObject.Find("VLG");
-		item3.Distance = 2000f;
-		item3.MessageBriefing = Localization.Get("msg_level5mission01_01");
-		item3.Message = TextMessageEntity.CreateLocalized("msg_approachrecord");
-		item3.AudioClipName = "approachrecord";
-		this.Steps.Add(item3);
-		LevelStep_FlyTo item4 = new LevelStep_FlyTo();
-		item4.TargetGO = GameObject.Find("Carrier");
-		item4.TargetName = "CAR";
-		item4.Message = TextMessageEntity.CreateLocalized("msg_flytocarrier");
-		item4.Distance = 5000f;
-		item4.AudioClipName = "flycarrier";
-		this.Steps.Add(item4);
-		LevelStep_LandingCarrier item5 = new LevelStep_LandingCarrier();
-		item5.TargetGO = GameObject.Find("Carrier");
-		item5.TargetName = "CAR";
-		item5.MessageBriefing = Localization.Get("msg_landoncarrier");
-		item5.Message = TextMessageEntity.CreateLocalized("msg_clearedland");
-		item5.AudioClipName = "landcarrier";
-		this.Steps.Add(item5);
+		LevelStep_Recoinssance levelStep_Recoinssance = new LevelStep_Recoinssance();
+		levelStep_Recoinssance.TargetName = "VLG";
+		levelStep_Recoinssance.TargetGO = GameObject.Find("VLG");
+		levelStep_Recoinssance.Distance = 2000f;
+		levelStep_Recoinssance.MessageBriefing = Localization.Get("msg_level5mission01_01");
+		levelStep_Recoinssance.Message = TextMessageEntity.CreateLocalized("msg_approachrecord");
+		levelStep_Recoinssance.AudioClipName = "approachrecord";
+		this.Steps.Add(levelStep_Recoinssance);
+		LevelStep_FlyTo levelStep_FlyTo2 = new LevelStep_FlyTo();
+		levelStep_FlyTo2.TargetGO = GameObject.Find("Carrier");
+		levelStep_FlyTo2.TargetName = "CAR";
+		levelStep_FlyTo2.Message = TextMessageEntity.CreateLocalized("msg_flytocarrier");
+		levelStep_FlyTo2.Distance = 5000f;
+		levelStep_FlyTo2.AudioClipName = "flycarrier";
+		this.Steps.Add(levelStep_FlyTo2);
+		LevelStep_LandingCarrier levelStep_LandingCarrier = new LevelStep_LandingCarrier();
+		levelStep_LandingCarrier.TargetGO = GameObject.Find("Carrier");
+		levelStep_LandingCarrier.TargetName = "CAR";
+		levelStep_LandingCarrier.MessageBriefing = Localization.Get("msg_landoncarrier");
+		levelStep_LandingCarrier.Message = TextMessageEntity.CreateLocalized("msg_clearedland");
+		levelStep_LandingCarrier.AudioClipName = "landcarrier";
+		this.Steps.Add(levelStep_LandingCarrier);
 	}
 }

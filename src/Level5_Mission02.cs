@@ -10,7 +10,7 @@ public class Level5_Mission02 : Level_Mission
 	protected override void Awake()
 	{
 		base.Awake();
-		LevelStep_TakeOffCarrier item = new LevelStep_TakeOffCarrier
+		LevelStep_TakeOffCarrier levelStep_TakeOffCarrier = new LevelStep_TakeOffCarrier
 		{
 			TargetName = "CAR",
 			TargetGO = GameObject.Find("Carrier"),
@@ -18,20 +18,20 @@ public class Level5_Mission02 : Level_Mission
 			MessageBriefing = Localization.Get("msg_takeoffcarrier"),
 			Message = TextMessageEntity.CreateLocalized("msg_takeoffcarrier")
 		};
-		this.Steps.Add(item);
-		LevelStep_FlyTo item2 = new LevelStep_FlyTo();
-		item2.TargetName = "ARP3";
-		item2.TargetGO = GameObject.Find("ARP3");
-		item2.Distance = 3000f;
-		item2.Message = TextMessageEntity.CreateLocalized("msg_flytotarget");
-		item2.AudioClipName = "flytotarget";
-		this.Steps.Add(item2);
-		LevelStep_LandingAirbase item3 = new LevelStep_LandingAirbase();
-		item3.TargetGO = GameObject.Find("ARP3");
-		item3.TargetName = "ARP3";
-		item3.MessageBriefing = Localization.Get("msg_level3mission02_01");
-		item3.Message = TextMessageEntity.CreateLocalized("msg_clearedland");
-		this.Steps.Add(item3);
+		this.Steps.Add(levelStep_TakeOffCarrier);
+		LevelStep_FlyTo levelStep_FlyTo = new LevelStep_FlyTo();
+		levelStep_FlyTo.TargetName = "ARP3";
+		levelStep_FlyTo.TargetGO = GameObject.Find("ARP3");
+		levelStep_FlyTo.Distance = 3000f;
+		levelStep_FlyTo.Message = TextMessageEntity.CreateLocalized("msg_flytotarget");
+		levelStep_FlyTo.AudioClipName = "flytotarget";
+		this.Steps.Add(levelStep_FlyTo);
+		LevelStep_LandingAirbase levelStep_LandingAirbase = new LevelStep_LandingAirbase();
+		levelStep_LandingAirbase.TargetGO = GameObject.Find("ARP3");
+		levelStep_LandingAirbase.TargetName = "ARP3";
+		levelStep_LandingAirbase.MessageBriefing = Localization.Get("msg_level3mission02_01");
+		levelStep_LandingAirbase.Message = TextMessageEntity.CreateLocalized("msg_clearedland");
+		this.Steps.Add(levelStep_LandingAirbase);
 		// This second takeoff gets no StartPosition or StartAngle, unlike the first-takeoff steps
 		// in the other missions.
 		this.sbas = new LevelStep_TakeOff
@@ -44,19 +44,19 @@ public class Level5_Mission02 : Level_Mission
 		this.Steps.Add(sbas);
 		// The locals are reused. Each Add has already stored its own step object, so the new
 		// assignment leaves the steps already added unchanged.
-		item2 = new LevelStep_FlyTo();
-		item2.TargetName = "ARP1";
-		item2.TargetGO = GameObject.Find("ARP1");
-		item2.Distance = 3000f;
-		item2.Message = TextMessageEntity.CreateLocalized("msg_flytotarget");
-		item2.AudioClipName = "flytotarget";
-		this.Steps.Add(item2);
-		item3 = new LevelStep_LandingAirbase();
-		item3.TargetGO = GameObject.Find("ARP1");
-		item3.TargetName = "ARP1";
-		item3.MessageBriefing = Localization.Get("msg_landonairbase");
-		item3.Message = TextMessageEntity.CreateLocalized("msg_clearedland");
-		item3.AudioClipName = "landairbase";
-		this.Steps.Add(item3);
+		levelStep_FlyTo = new LevelStep_FlyTo();
+		levelStep_FlyTo.TargetName = "ARP1";
+		levelStep_FlyTo.TargetGO = GameObject.Find("ARP1");
+		levelStep_FlyTo.Distance = 3000f;
+		levelStep_FlyTo.Message = TextMessageEntity.CreateLocalized("msg_flytotarget");
+		levelStep_FlyTo.AudioClipName = "flytotarget";
+		this.Steps.Add(levelStep_FlyTo);
+		levelStep_LandingAirbase = new LevelStep_LandingAirbase();
+		levelStep_LandingAirbase.TargetGO = GameObject.Find("ARP1");
+		levelStep_LandingAirbase.TargetName = "ARP1";
+		levelStep_LandingAirbase.MessageBriefing = Localization.Get("msg_landonairbase");
+		levelStep_LandingAirbase.Message = TextMessageEntity.CreateLocalized("msg_clearedland");
+		levelStep_LandingAirbase.AudioClipName = "landairbase";
+		this.Steps.Add(levelStep_LandingAirbase);
 	}
 }

@@ -13,26 +13,26 @@ public class Level5_Mission03 : Level_Mission
 	protected override void Awake()
 	{
 		base.Awake();
-		LevelStep_FlyTo item = new LevelStep_FlyTo();
-		item.TargetGO = GameObject.Find("F182");
-		item.TargetName = "E767";
-		item.MessageBriefing = Localization.Get("msg_level5mission03_01");
-		item.Message = TextMessageEntity.CreateLocalized("msg_level5mission03_01");
-		item.Distance = 3000f;
-		item.AudioClipName = "flytotarget";
-		this.Steps.Add(item);
+		LevelStep_FlyTo levelStep_FlyTo = new LevelStep_FlyTo();
+		levelStep_FlyTo.TargetGO = GameObject.Find("F182");
+		levelStep_FlyTo.TargetName = "E767";
+		levelStep_FlyTo.MessageBriefing = Localization.Get("msg_level5mission03_01");
+		levelStep_FlyTo.Message = TextMessageEntity.CreateLocalized("msg_level5mission03_01");
+		levelStep_FlyTo.Distance = 3000f;
+		levelStep_FlyTo.AudioClipName = "flytotarget";
+		this.Steps.Add(levelStep_FlyTo);
 		this.Steps.Add(new LevelStep_Follow());
 		this.Steps[this.Steps.Count - 1].TargetGO = GameObject.Find("F182");
 		this.Steps[this.Steps.Count - 1].TargetName = "E767";
 		this.Steps[this.Steps.Count - 1].Message = TextMessageEntity.CreateLocalized("msg_level5mission03_02");
 		this.Steps[this.Steps.Count - 1].Distance = 3000f;
-		LevelStep_FlyTo item2 = new LevelStep_FlyTo();
-		item2.TargetGO = GameObject.Find("ARP2");
-		item2.TargetName = "ARP2";
-		item2.Message = TextMessageEntity.CreateLocalized("msg_level5mission03_03");
-		item2.Distance = 5000f;
-		item2.AudioClipName = "flyairbase";
-		this.Steps.Add(item2);
+		LevelStep_FlyTo levelStep_FlyTo2 = new LevelStep_FlyTo();
+		levelStep_FlyTo2.TargetGO = GameObject.Find("ARP2");
+		levelStep_FlyTo2.TargetName = "ARP2";
+		levelStep_FlyTo2.Message = TextMessageEntity.CreateLocalized("msg_level5mission03_03");
+		levelStep_FlyTo2.Distance = 5000f;
+		levelStep_FlyTo2.AudioClipName = "flyairbase";
+		this.Steps.Add(levelStep_FlyTo2);
 		this.scarlnd = new LevelStep_LandingAirbase
 		{
 			TargetGO = GameObject.Find("ARP2"),

@@ -8,7 +8,7 @@ public class Level5_Mission04 : Level_Mission
 	protected override void Awake()
 	{
 		base.Awake();
-		LevelStep_TakeOffCarrier item = new LevelStep_TakeOffCarrier
+		LevelStep_TakeOffCarrier levelStep_TakeOffCarrier = new LevelStep_TakeOffCarrier
 		{
 			TargetName = "CAR",
 			TargetGO = GameObject.Find("Carrier"),
@@ -16,38 +16,38 @@ public class Level5_Mission04 : Level_Mission
 			MessageBriefing = Localization.Get("msg_takeoffcarrier"),
 			Message = TextMessageEntity.CreateLocalized("msg_takeoffcarrier")
 		};
-		this.Steps.Add(item);
-		LevelStep_FlyTo item2 = new LevelStep_FlyTo();
-		item2.TargetGO = GameObject.Find("WP1");
-		item2.TargetName = "WP1";
-		item2.Message = TextMessageEntity.CreateLocalized("msg_level5mission04_01");
-		item2.Distance = 5000f;
-		item2.AudioClipName = "flynextwaypoint";
-		this.Steps.Add(item2);
-		LevelStep_Recoinssance item3 = new LevelStep_Recoinssance();
+		this.Steps.Add(levelStep_TakeOffCarrier);
+		LevelStep_FlyTo levelStep_FlyTo = new LevelStep_FlyTo();
+		levelStep_FlyTo.TargetGO = GameObject.Find("WP1");
+		levelStep_FlyTo.TargetName = "WP1";
+		levelStep_FlyTo.Message = TextMessageEntity.CreateLocalized("msg_level5mission04_01");
+		levelStep_FlyTo.Distance = 5000f;
+		levelStep_FlyTo.AudioClipName = "flynextwaypoint";
+		this.Steps.Add(levelStep_FlyTo);
+		LevelStep_Recoinssance levelStep_Recoinssance = new LevelStep_Recoinssance();
 		// This step has no label and is located only by the object found as "767".
-		item3.TargetName = string.Empty;
-		item3.TargetGO = GameObject.Find("767");
+		levelStep_Recoinssance.TargetName = string.Empty;
+		levelStep_Recoinssance.TargetGO = GameObject.Find("767");
 		// The recording distance is 1000 here, against 2000 in the other recording missions.
-		item3.Distance = 1000f;
-		item3.MessageBriefing = Localization.Get("msg_level5mission04_02");
-		item3.Message = TextMessageEntity.CreateLocalized("msg_level5mission04_02");
-		item3.AudioClipName = "approachrecord";
-		this.Steps.Add(item3);
-		LevelStep_FlyTo item4 = new LevelStep_FlyTo();
-		item4.TargetGO = GameObject.Find("ARP1");
-		item4.TargetName = "ARP1";
-		item4.MessageBriefing = Localization.Get("msg_flytoairbase");
-		item4.Message = TextMessageEntity.CreateLocalized("msg_flytoairbase");
-		item4.Distance = 5000f;
-		item4.AudioClipName = "flyairbase";
-		this.Steps.Add(item4);
-		LevelStep_LandingAirbase item5 = new LevelStep_LandingAirbase();
-		item5.TargetGO = GameObject.Find("ARP1");
-		item5.TargetName = "ARP1";
-		item5.MessageBriefing = Localization.Get("msg_landonairbase");
-		item5.Message = TextMessageEntity.CreateLocalized("msg_clearedland");
-		item5.AudioClipName = "landairbase";
-		this.Steps.Add(item5);
+		levelStep_Recoinssance.Distance = 1000f;
+		levelStep_Recoinssance.MessageBriefing = Localization.Get("msg_level5mission04_02");
+		levelStep_Recoinssance.Message = TextMessageEntity.CreateLocalized("msg_level5mission04_02");
+		levelStep_Recoinssance.AudioClipName = "approachrecord";
+		this.Steps.Add(levelStep_Recoinssance);
+		LevelStep_FlyTo levelStep_FlyTo2 = new LevelStep_FlyTo();
+		levelStep_FlyTo2.TargetGO = GameObject.Find("ARP1");
+		levelStep_FlyTo2.TargetName = "ARP1";
+		levelStep_FlyTo2.MessageBriefing = Localization.Get("msg_flytoairbase");
+		levelStep_FlyTo2.Message = TextMessageEntity.CreateLocalized("msg_flytoairbase");
+		levelStep_FlyTo2.Distance = 5000f;
+		levelStep_FlyTo2.AudioClipName = "flyairbase";
+		this.Steps.Add(levelStep_FlyTo2);
+		LevelStep_LandingAirbase levelStep_LandingAirbase = new LevelStep_LandingAirbase();
+		levelStep_LandingAirbase.TargetGO = GameObject.Find("ARP1");
+		levelStep_LandingAirbase.TargetName = "ARP1";
+		levelStep_LandingAirbase.MessageBriefing = Localization.Get("msg_landonairbase");
+		levelStep_LandingAirbase.Message = TextMessageEntity.CreateLocalized("msg_clearedland");
+		levelStep_LandingAirbase.AudioClipName = "landairbase";
+		this.Steps.Add(levelStep_LandingAirbase);
 	}
 }
